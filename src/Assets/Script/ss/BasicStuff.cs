@@ -1,0 +1,7 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class BasicStuff : MonoBehaviour
+{
+	public static char[] trim_char_arry = new char[1] { '"' };
+}

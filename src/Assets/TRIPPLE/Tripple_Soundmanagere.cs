@@ -1,0 +1,55 @@
+using UnityEngine;
+
+public class Tripple_Soundmanagere : MonoBehaviour
+{
+    public static Tripple_Soundmanagere Inst;
+
+    [SerializeField] public AudioClip[] BG;
+    [SerializeField] AudioClip[] SFX;
+
+    [SerializeField] public AudioSource BGAudio;
+    [SerializeField] public AudioSource SFXAudio;
+    [SerializeField] public AudioSource SFXAdio_spin;
+
+    private bool isStopBg;
+
+    private void Awake()
+    {
+        if (Inst == null)
+        {
+            Inst = this;
+        }
+    }
+
+    public void PlayBG(int clipID)
+    {
+        BGAudio.clip = BG[clipID];
+        BGAudio.Play();
+    }
+
+    internal void StopBG()
+    {
+        BGAudio.Stop();
+    }
+    internal void StopSFX()
+    {
+        SFXAudio.Stop();
+        SFXAdio_spin.Stop();
+    }
+    internal void PlaySFX(int clipID)
+    {
+        SFXAudio.clip = SFX[clipID];
+        SFXAudio.Play();
+    }
+    internal void PlaySFX_SPIN(int clipID)
+    {
+        SFXAdio_spin.clip = SFX[clipID];
+        SFXAdio_spin.Play();
+    }
+
+    internal void MuteUnmuteAudio(bool tag)
+    {
+        BGAudio.mute = tag;
+        SFXAudio.mute = tag;
+    }
+}

@@ -1,0 +1,90 @@
+using UnityEngine;
+
+public class Lucky12_SoundManager : MonoBehaviour 
+{
+
+	public static Lucky12_SoundManager Inst;
+
+	[SerializeField]
+	public AudioClip[]	BG;
+
+	[SerializeField]
+	AudioClip[]	SFX;
+
+	[SerializeField]
+	public AudioSource	BGAudio;
+
+	[SerializeField]
+	public AudioSource	SFXAudio;
+
+	[SerializeField]
+	public AudioSource SFXAdio_spin;
+
+	bool isStopBg;
+
+	void Awake()
+	{
+		if(Inst == null)
+		{
+			Inst = this;
+		}
+	}
+
+	public void PlayBG(int clipID)
+	{
+		if (GS.Inst.GetCurrentScene.Equals ("12LuckyCards")) {
+			if (Lucky12_Manager.Inst.SoundONOFF_IMG.sprite.name.Equals ("SoundON")) {
+				BGAudio.clip = BG[clipID];
+				BGAudio.Play ();
+			}
+		} else {
+			BGAudio.clip = BG[clipID];
+			BGAudio.Play();
+		}
+
+	}
+
+	internal void StopBG()
+	{
+			BGAudio.Stop ();
+	}
+
+	internal void StopSFX()
+	{
+		SFXAudio.Stop ();
+		SFXAdio_spin.Stop ();
+	}
+
+	internal void PlaySFX(int clipID)
+	{
+		if (GS.Inst.GetCurrentScene.Equals ("12LuckyCards")) {
+			if (Lucky12_Manager.Inst.SoundONOFF_IMG.sprite.name.Equals ("SoundON")) {
+				SFXAudio.clip = SFX[clipID];
+				SFXAudio.Play ();
+			}
+		} else {
+			SFXAudio.clip = SFX[clipID];
+			SFXAudio.Play();
+		}
+	}
+
+	internal void PlaySFX_SPIN(int clipID)
+	{
+		if (GS.Inst.GetCurrentScene.Equals ("12LuckyCards")) {
+			if (Lucky12_Manager.Inst.SoundONOFF_IMG.sprite.name.Equals ("SoundON")) {
+				SFXAdio_spin.clip = SFX [clipID];
+				SFXAdio_spin.Play ();
+			}
+		} else {
+			SFXAdio_spin.clip = SFX[clipID];
+			SFXAdio_spin.Play();
+		}
+	}
+
+	internal void MuteUnmuteAudio(bool tag)
+	{
+		BGAudio.mute = tag;
+		SFXAudio.mute = tag;
+	}
+
+}

@@ -1,0 +1,167 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+public class KQJ_Number_Henlder : MonoBehaviour
+{
+
+	public static KQJ_Number_Henlder Inst;
+	public List<KQJ_Number_Henlder> All_Click_ChildBox;
+	public GameObject BetBox;
+	public Text Txt_MyBet;
+	public string BoxType;
+	public string My_Last_BetValue;
+
+	// Use this for initialization
+	void Start ()
+	{
+
+		Inst = this;
+		My_Last_BetValue = "";
+		this.BetBox = transform.Find("BetBox").gameObject;
+		Txt_MyBet = BetBox.transform.GetChild(0).GetComponent<Text>();
+		Txt_MyBet.text = "";
+	}
+
+	public void ON_CLICK_LEFT_MOUSE_BUTTON(){
+
+		if(this.BoxType.Equals("Column") || this.BoxType.Equals("Row")){
+			for(int i=0;i<All_Click_ChildBox.Count;i++){
+				All_Click_ChildBox[i].ON_CLICK_LEFT_MOUSE_BUTTON();
+			}
+		}
+
+		if(BetBox.transform.localScale.x==0 && 
+				float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)>0 && 
+				float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= Lucky12_Manager.Inst.Selected_Bet_Amount){
+
+
+			if(BoxType!="Column" && BoxType!="Row"){
+				BetBox.transform.localScale = Vector3.one;
+
+				Txt_MyBet.text = Lucky12_Manager.Inst.Selected_Bet_Amount.ToString();
+				if(!Lucky12_Manager.Inst.Play_Plus){
+					Lucky12_Manager.Inst.TxtPlayChips.text = "0";
+					Lucky12_Manager.Inst.Play_Plus = true;
+				}
+				Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+			}
+
+		}
+		else if(BoxType!="Column" && BoxType!="Row"){
+			if(float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)>0 && 
+				float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= Lucky12_Manager.Inst.Selected_Bet_Amount){
+				Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString())+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				if(!Lucky12_Manager.Inst.Play_Plus){
+					Lucky12_Manager.Inst.TxtPlayChips.text = "0";
+					Lucky12_Manager.Inst.Play_Plus = true;
+				}
+				Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+
+			}	
+
+		}
+
+	}
+
+	public void ON_CLICK_RIGHT_MOUSE_BUTTON(){
+
+		if(this.BoxType.Equals("Column") || this.BoxType.Equals("Row")){
+			for(int i=0;i<All_Click_ChildBox.Count;i++){
+				All_Click_ChildBox[i].ON_CLICK_RIGHT_MOUSE_BUTTON();
+			}
+		}
+
+		if(Txt_MyBet.text!="" && int.Parse(Txt_MyBet.text.ToString())>Lucky12_Manager.Inst.Selected_Bet_Amount){
+			
+			if(BoxType!="Column" && BoxType!="Row"){
+				Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString())-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+
+				if(!Lucky12_Manager.Inst.Play_Plus){
+					Lucky12_Manager.Inst.TxtPlayChips.text = "0";
+					Lucky12_Manager.Inst.Play_Plus = true;
+				}
+
+				Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+
+			}
+
+		}
+		else {
+			if(BoxType!="Column" && BoxType!="Row" && Txt_MyBet.text!=""){
+				BetBox.transform.localScale = Vector3.zero;
+				Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)-int.Parse(Txt_MyBet.text)).ToString();
+				Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)+float.Parse(Txt_MyBet.text)).ToString();
+
+			}
+			Txt_MyBet.text = "";
+			Lucky12_Manager.Inst.Play_Plus = true;
+
+		}
+
+	}
+	public void IM_DOUBLE(){
+
+		int Min_Bet_amount = 0;
+		if(Txt_MyBet.text!=""){
+			
+			Min_Bet_amount = int.Parse(Txt_MyBet.text);
+		}
+
+		if(Txt_MyBet.text!="" && 
+			float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= Min_Bet_amount && 
+			int.Parse(Txt_MyBet.text.ToString())+int.Parse(Txt_MyBet.text.ToString()) <= 5000){
+
+			int Cal1 = int.Parse(Txt_MyBet.text);
+			Debug.Log ("C1 :"+Cal1);
+			Debug.Log ("C2 :"+Min_Bet_amount);
+			int Cal2 = Cal1+Min_Bet_amount;
+			Debug.Log ("SUM :"+Cal2);
+			Txt_MyBet.text = Cal2.ToString();
+			Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-Min_Bet_amount).ToString();
+			Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+Min_Bet_amount).ToString();
+		}
+
+
+	}
+
+	public void IM_RESET(){
+
+		BetBox.transform.localScale = Vector3.zero;
+		Txt_MyBet.text = "";
+		Lucky12_Manager.Inst.Play_Plus = true;
+
+	}
+	public void IM_CLEAR(){
+
+		if(Txt_MyBet.text!=""){
+			Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)+float.Parse(Txt_MyBet.text)).ToString();
+		}
+
+
+		BetBox.transform.localScale = Vector3.zero;
+		Txt_MyBet.text = "";
+		Lucky12_Manager.Inst.Play_Plus = true;
+
+
+	}
+
+	public void REPET_LAST_BET(){
+
+		if(BoxType!="Column" && BoxType!="Row" && My_Last_BetValue!=string.Empty && float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)>= float.Parse(My_Last_BetValue)){
+
+			BetBox.transform.localScale = Vector3.one;
+			Txt_MyBet.text = "";
+			Txt_MyBet.text = My_Last_BetValue;
+			Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+int.Parse(Txt_MyBet.text)).ToString();
+			Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-float.Parse(Txt_MyBet.text)).ToString();
+
+		}
+
+	}
+
+
+}
