@@ -1,0 +1,1 @@
+public class Sorat_Congratulation : Spintowin_Congratulation {}

@@ -1,0 +1,1 @@
+public class Sorat_EventSystem : Spintowin_EventSystem {}

@@ -1,0 +1,9 @@
+public class EU_GameInfo : Wheel_GameInfo
+{
+    public static EU_GameInfo Inst;
+
+    void Awake()
+    {
+        Inst = this;
+    }
+}

@@ -1,0 +1,5 @@
+public enum SocketState
+{
+    Running,
+    Closed
+}

@@ -1,0 +1,1 @@
+public class Spintowin_PFB_Report : Sorat_PFB_Report {}

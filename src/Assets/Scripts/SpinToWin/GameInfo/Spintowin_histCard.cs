@@ -1,0 +1,6 @@
+using UnityEngine.UI;
+
+public class Spintowin_histCard : Fun_HistCard
+{
+    public Text TxtTime;
+}

@@ -1,0 +1,1 @@
+public class Spintowin_SoundManager : Sorat_SoundManager {}

@@ -1,0 +1,1 @@
+public class Luky16_Congratulation : Luky12_Congratulation {}

@@ -1,0 +1,1 @@
+public class PFB_16ReportList : PFB_12ReportList {}

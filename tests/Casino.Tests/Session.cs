@@ -1,0 +1,104 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using CasinoHost;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Casino.Tests
+{
+    /// <summary>One run of the program: the server stand-in on a free loopback port, and the host booted fresh against it.</summary>
+    public sealed class Session : IDisposable
+    {
+        readonly Process server;
+        public readonly string DataDir;
+
+        public Session(int roundSeconds = 6, int spinSeconds = 1, int nextSeconds = 1)
+        {
+            int port = FreePort();
+            string root = AppContext.BaseDirectory;
+            while (!File.Exists(Path.Combine(root, "Casino.csproj"))) root = Path.GetDirectoryName(root);
+            ProcessStartInfo psi = new ProcessStartInfo("node", "server.js")
+            {
+                WorkingDirectory = Path.Combine(root, "stubs", "server"),
+                RedirectStandardInput = true, RedirectStandardOutput = true, UseShellExecute = false
+            };
+            psi.Environment["PORT"] = port.ToString();
+            psi.Environment["ROUND_SECONDS"] = roundSeconds.ToString();
+            psi.Environment["SPIN_SECONDS"] = spinSeconds.ToString();
+            psi.Environment["NEXT_SECONDS"] = nextSeconds.ToString();
+            server = Process.Start(psi);
+            server.StandardOutput.ReadLine();
+            DataDir = Path.Combine(Path.GetTempPath(), "casino-test-" + Guid.NewGuid().ToString("N"));
+            Environment.SetEnvironmentVariable("CASINO_DATA", DataDir);
+            Environment.SetEnvironmentVariable("CASINO_QUIET", "1");
+            Host.Boot("http://127.0.0.1:" + port);
+            Until(() => Scene == "Login", "the Login scene");
+        }
+
+        static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public string Scene { get { return SceneManager.GetActiveScene().name; } }
+
+        /// <summary>Runs a typed command; a command that fails to run fails the test.</summary>
+        public string Do(string command)
+        {
+            string output = Host.Run(command);
+            Assert.DoesNotContain("Exception", output);
+            return output;
+        }
+
+        public string Show() { return Host.Show(); }
+
+        /// <summary>Runs frames until the condition holds.</summary>
+        public void Until(Func<bool> condition, string what, float seconds = 8)
+        {
+            Stopwatch w = Stopwatch.StartNew();
+            while (!condition())
+            {
+                if (w.Elapsed.TotalSeconds > seconds) throw new TimeoutException("waited for " + what + "\n" + Host.Show());
+                Host.Frames(0.02f);
+            }
+        }
+
+        public void UntilShown(string text, float seconds = 8) { Until(() => Show().Contains(text), "'" + text + "' shown", seconds); }
+
+        /// <summary>Types a line on the server's stdin (an admin push).</summary>
+        public void Admin(string line)
+        {
+            server.StandardInput.WriteLine(line);
+            server.StandardInput.Flush();
+            server.StandardOutput.ReadLine();
+        }
+
+        public void Login(string user = "demo", string password = "demo123")
+        {
+            Do("type Input_UserName " + user);
+            Do("type Input_Password " + password);
+            Do("click LOGIN");
+            Until(() => Scene == "Home", "the Home scene");
+            Host.Frames(0.1f);
+        }
+
+        public void Dispose()
+        {
+            Engine.Reset();
+            try { server.Kill(); } catch (InvalidOperationException) { }
+            server.Dispose();
+            try { Directory.Delete(DataDir, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
+        }
+    }
+}
