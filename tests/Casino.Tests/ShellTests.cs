@@ -1,0 +1,153 @@
+using System.IO;
+using CasinoHost;
+using UnityEngine;
+using Xunit;
+
+namespace Casino.Tests
+{
+    public class ShellTests
+    {
+        [Fact]
+        public void Start_connects_and_opens_the_login_scene()
+        {
+            using (Session s = new Session())
+            {
+                Assert.Equal("Login", s.Scene);
+                Assert.Equal(SocketState.Running, SocketHandler.Inst._socketState);
+            }
+        }
+
+        [Fact]
+        public void Login_opens_home_with_name_and_chips_and_remembers_the_password()
+        {
+            using (Session s = new Session())
+            {
+                s.Do("toggle Rem_Pass_Toggle on");
+                s.Login();
+                string shown = s.Show();
+                Assert.Contains("TxtUserName: ,demo", shown);
+                Assert.Contains("TxtTotalChips: 1000", shown);
+                Assert.Equal("demo123", PlayerPrefs.GetString("userpass"));
+            }
+        }
+
+        [Fact]
+        public void Wrong_password_shows_the_server_message_and_forgets_the_stored_one()
+        {
+            using (Session s = new Session())
+            {
+                PlayerPrefs.SetString("userpass", "old");
+                s.Do("type Input_UserName demo");
+                s.Do("type Input_Password nope");
+                s.Do("click LOGIN");
+                s.UntilShown("MSG: LOGIN | Invalid user name or password.");
+                Assert.Equal("Login", s.Scene);
+                Assert.False(PlayerPrefs.HasKey("userpass"));
+            }
+        }
+
+        [Fact]
+        public void Blocked_or_stopped_games_do_not_open()
+        {
+            using (Session s = new Session())
+            {
+                s.Admin("block lucky_sorat");
+                s.Login();
+                s.Do("click BtnSorat");
+                Assert.Contains("MSG: GAME BLOCK | This game is blocked.!", s.Show());
+                s.Do("click MSG_OK");
+                s.Admin("gamestop on");
+                s.Do("click BtnLuckyCard_16");
+                s.UntilShown("MSG: GAME STOP | Game is currently unavailable please try again later.!");
+                Assert.Equal("Home", s.Scene);
+            }
+        }
+
+        [Fact]
+        public void Change_password_checks_its_fields_then_resets_on_the_server()
+        {
+            using (Session s = new Session())
+            {
+                s.Login();
+                s.Do("click Open_ChangePass_SC");
+                s.Do("click Btn_ChangePassword");
+                Assert.Contains("Please enter your current password.!", s.Show());
+                s.Do("type Input_OldPass demo123");
+                s.Do("click Btn_ChangePassword");
+                Assert.Contains("Please enter new or confirm password.!", s.Show());
+                s.Do("type Input_NewPass abc1");
+                s.Do("type Input_ConfPass abc2");
+                s.Do("click Btn_ChangePassword");
+                Assert.Contains("New password and confirm password not match.!", s.Show());
+                s.Do("type Input_ConfPass abc1");
+                s.Do("click Btn_ChangePassword");
+                s.UntilShown("MSG: PASSWORD RESET | Your password has been changed.");
+                Assert.DoesNotContain("Input_NewPass", s.Show());
+                s.Do("click MSG_OK");
+                Host.Boot(SocketUrl());
+                s.Until(() => s.Scene == "Login", "login again");
+                s.Login("demo", "abc1");
+            }
+        }
+
+        static string SocketUrl() { return System.Environment.GetEnvironmentVariable("CASINO_SERVER"); }
+
+        [Fact]
+        public void Report_uses_the_calendar_dates_and_prints_its_figures()
+        {
+            using (Session s = new Session())
+            {
+                s.Login();
+                s.Do("click Open_Report");
+                s.UntilShown("Txt_Name: demo");
+                s.Do("click CLICK_FROM_CALANDR");
+                s.Do("call CalendarController.OnDateItemClick 1");
+                System.DateTime now = System.DateTime.Now;
+                Assert.Contains("TxtFrom_CAL: 1/" + now.Month + "/" + now.Year, s.Show());
+                s.Do("click CLICL_VIEW");
+                s.UntilShown("Txt_Play: 0");
+                s.Do("click Print_Report");
+                string text = File.ReadAllText(PrintingManager.Instance.LastPrintedFile);
+                Assert.Contains("user_name: demo", text);
+                Assert.Contains("ntp_amount: 0", text);
+            }
+        }
+
+        [Fact]
+        public void Server_pushes_update_wallet_top_up_block_and_x_band()
+        {
+            using (Session s = new Session())
+            {
+                s.Login();
+                s.Admin("wallet demo 750");
+                s.UntilShown("TxtTotalChips: 750");
+                s.Admin("topup demo 250");
+                s.UntilShown("TOP UP: Your wallet has been topped up. 250");
+                s.UntilShown("TxtTotalChips: 1000");
+                s.Admin("xband on");
+                s.Until(() => GS.Inst.is_x_band, "x band");
+                s.Admin("block andar_bahar");
+                s.Until(() => GS.Inst.IsBlock_Game("andar_bahar"), "the block");
+                Assert.False(GS.Inst.IsBlock_Game("lucky_sorat"));
+                SocketHandler.Inst.isPongReceived = false;
+                s.Do("call SocketHandler.HeartBeat");
+                s.Until(() => SocketHandler.Inst.isPongReceived, "the heartbeat echo");
+                Assert.Equal(SocketState.Running, SocketHandler.Inst._socketState);
+                s.Admin("userblock demo");
+                s.UntilShown("MSG: USER BLOCK | Your account has been blocked by the admin.");
+                s.Until(() => s.Scene == "Login", "back to Login");
+            }
+        }
+
+        [Fact]
+        public void Close_quits_the_program()
+        {
+            using (Session s = new Session())
+            {
+                s.Login();
+                s.Do("click BTN_Close");
+                Assert.True(Engine.QuitRequested);
+            }
+        }
+    }
+}
