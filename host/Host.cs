@@ -100,6 +100,7 @@ namespace CasinoHost
         static string Click(string name, int button)
         {
             GameObject g = Find(name);
+            if (g != null && !SceneKit.Visible(g) && (g.GetComponent<Button>() != null || g.GetComponent<Collider2D>() != null)) return name + " is not shown";
             if (g != null && button == 0 && g.GetComponent<Button>() != null)
             {
                 if (!g.GetComponent<Button>().interactable) return name + " is not interactable";
@@ -151,13 +152,21 @@ namespace CasinoHost
         {
             StringBuilder sb = new StringBuilder("Scene: " + SceneManager.GetActiveScene().name + "\n");
             GameObject popup = CommenMSG.Inst.MSG_Panel, topUp = TopUpBalance_Pop.Inst.TopUp_Panel;
+            List<KeyValuePair<GameObject, string>> shown = new List<KeyValuePair<GameObject, string>>();
             foreach (GameObject g in Live())
             {
                 if (!SceneKit.Visible(g) || Inside(g, popup) || Inside(g, topUp)) continue;
                 Text t = g.GetComponent<Text>();
                 InputField f = g.GetComponent<InputField>();
-                if (t != null && t.text != "") sb.Append(g.name + ": " + t.text + "\n");
-                if (f != null && f.text != "") sb.Append(g.name + ": [" + f.text + "]\n");
+                if (t != null && t.text != "") shown.Add(new KeyValuePair<GameObject, string>(g, t.text));
+                if (f != null && f.text != "") shown.Add(new KeyValuePair<GameObject, string>(g, "[" + f.text + "]"));
+            }
+            foreach (KeyValuePair<GameObject, string> s in shown)
+            {
+                string name = s.Key.name;
+                if (shown.Count(o => o.Key.name == name) > 1)
+                    for (Transform p = s.Key.transform.parent; p != null && p.parent != null && name.Count(ch => ch == '/') < 2; p = p.parent) name = p.name + "/" + name;
+                sb.Append(name + ": " + s.Value + "\n");
             }
             if (popup.activeInHierarchy) sb.Append("MSG: " + CommenMSG.Inst.TxtTitle.text + " | " + CommenMSG.Inst.TxtMessage.text + "\n");
             if (topUp.activeInHierarchy) sb.Append("TOP UP: " + TopUpBalance_Pop.Inst.TxtMessage.text + " " + TopUpBalance_Pop.Inst.TxtAmount.text + "\n");

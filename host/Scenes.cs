@@ -16,6 +16,8 @@ namespace CasinoHost
             SceneManager.Register(0, Splash);
             SceneManager.Register(1, Login);
             SceneManager.Register(2, Home);
+            SceneManager.Register(3, Lucky12);
+            SceneManager.Register(4, Lucky16);
         }
 
         /// <summary>Scene 0: the app-wide objects on one root that survives scene loads.</summary>

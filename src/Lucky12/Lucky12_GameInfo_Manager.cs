@@ -166,7 +166,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 		GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
 		GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
-		BUTON_HIDE(true);
+		BUTON_HIDE(false);
 
 
 	}

@@ -321,7 +321,7 @@ public class Lucky12_Manager : MonoBehaviour
                 }
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 BTN_REPET.interactable = true;
-                TxtTotalBalance.text = "" + (int.Parse(TxtTotalBalance.text) - int.Parse(TxtPlayChips.text));
+                TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
             }
         }
 

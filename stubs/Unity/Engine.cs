@@ -176,8 +176,9 @@ namespace UnityEngine
         public static GameObject MakePrefab(GameObject g)
         {
             if (g.activeInHierarchy) Deactivate(g);
-            g.asset = true;
             if (g.transform.parent != null) g.transform.SetParent(null);
+            g.asset = true;
+            g.active = true;
             roots.Remove(g);
             return g;
         }
@@ -366,7 +367,7 @@ namespace UnityEngine
 
         static GameObject CopyTree(GameObject src, Transform parent, Dictionary<Object, Object> map)
         {
-            GameObject g = new GameObject(src.name);
+            GameObject g = new GameObject(map.Count == 0 ? src.name + "(Clone)" : src.name);
             g.active = src.active;
             map[src] = g;
             map[src.transform] = g.transform;
@@ -411,6 +412,7 @@ namespace UnityEngine
                 for (int i = 0; i < arr.Length; i++) n.SetValue(Remap(arr.GetValue(i), map), i);
                 return n;
             }
+            if (v is Events.UnityEvent ev) return ev.CopyFor(o => map.TryGetValue(o, out Object n) ? n : o);
             if (v is ICloneable c && !(v is string)) return c.Clone();
             return v;
         }

@@ -10,9 +10,23 @@ namespace UnityEngine.Events
     public class UnityEvent
     {
         readonly List<UnityAction> listeners = new List<UnityAction>();
+        readonly List<KeyValuePair<Object, string>> persistent = new List<KeyValuePair<Object, string>>();
         public void AddListener(UnityAction call) { listeners.Add(call); }
         public void RemoveAllListeners() { listeners.Clear(); }
-        public void Invoke() { foreach (UnityAction a in listeners.ToArray()) a(); }
+        /// <summary>A listener set in the scene: a target object's method by name, which Instantiate re-points to the copy.</summary>
+        public void AddPersistentListener(Object target, string method) { persistent.Add(new KeyValuePair<Object, string>(target, method)); }
+        public void Invoke()
+        {
+            foreach (KeyValuePair<Object, string> p in persistent.ToArray())
+                p.Key.GetType().GetMethod(p.Value, System.Type.EmptyTypes).Invoke(p.Key, null);
+            foreach (UnityAction a in listeners.ToArray()) a();
+        }
+        internal UnityEvent CopyFor(System.Func<Object, Object> remap)
+        {
+            UnityEvent e = (UnityEvent)System.Activator.CreateInstance(GetType());
+            foreach (KeyValuePair<Object, string> p in persistent) e.persistent.Add(new KeyValuePair<Object, string>(remap(p.Key), p.Value));
+            return e;
+        }
     }
 
     public class UnityEvent<T>

@@ -14,8 +14,8 @@ public class GS : MonoBehaviour
     public bool Previes_Bet;
 
     [Header("Settings")]
-    public bool Print_V;
-    public bool Last_10Sec_Bet;
+    public bool Print_V = Environment.GetEnvironmentVariable("CASINO_PRINT") != "0";
+    public bool Last_10Sec_Bet = Environment.GetEnvironmentVariable("CASINO_LAST_10SEC_BET") == "1";
 
     public string DEVICE_Type;
     public string DEVICE_Id;

@@ -153,7 +153,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
-        BUTON_HIDE(true);
+        BUTON_HIDE(false);
     }
 
     private void SEE_GAME_REPORT()

@@ -73,6 +73,7 @@ public class SocketHandler : MonoBehaviour
         if (open)
         {
             _socketState = SocketState.Running;
+            isPongReceived = true;
             if (OnSocketOpenCustomCall != null)
                 OnSocketOpenCustomCall();
         }
