@@ -161,10 +161,11 @@ namespace CasinoHost
                 if (t != null && t.text != "") shown.Add(new KeyValuePair<GameObject, string>(g, t.text));
                 if (f != null && f.text != "") shown.Add(new KeyValuePair<GameObject, string>(g, "[" + f.text + "]"));
             }
+            Dictionary<string, int> names = Live().GroupBy(g => g.name).ToDictionary(g => g.Key, g => g.Count());
             foreach (KeyValuePair<GameObject, string> s in shown)
             {
                 string name = s.Key.name;
-                if (shown.Count(o => o.Key.name == name) > 1)
+                if (names[name] > 1)
                     for (Transform p = s.Key.transform.parent; p != null && p.parent != null && name.Count(ch => ch == '/') < 2; p = p.parent) name = p.name + "/" + name;
                 sb.Append(name + ": " + s.Value + "\n");
             }

@@ -611,15 +611,6 @@ public class Lucky12_Manager : MonoBehaviour
             PlayerPrefs.SetString("lastWining12card", WinCard);
 
             Last_BETBOX_LIST.Clear();
-            if (GS.Inst.Print_V)
-            {
-                Clear_Old_Bet_List();
-            }
-            else
-            {
-                BetPlaced = true;
-                DISABLE_BUTTON_AFTER_10SEC(false);
-            }
 
             BTN_REPET.interactable = true;
             Play_Plus = false;
@@ -630,6 +621,15 @@ public class Lucky12_Manager : MonoBehaviour
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[a]);
                 }
+            }
+            if (GS.Inst.Print_V)
+            {
+                Clear_Old_Bet_List();
+            }
+            else
+            {
+                BetPlaced = true;
+                DISABLE_BUTTON_AFTER_10SEC(false);
             }
         }
 

@@ -577,6 +577,16 @@ public class Lucky16_Manager : MonoBehaviour
 
             Last_BETBOX_LIST.Clear();
 
+            BTN_REPET.interactable = true;
+
+            Play_Plus = false;
+            for (int k = 0; k < AllBox_LIST.Count; k++)
+            {
+                if (AllBox_LIST[k].Txt_MyBet.text != "" && AllBox_LIST[k].BoxType != "Row" && AllBox_LIST[k].BoxType != "Column")
+                {
+                    Last_BETBOX_LIST.Add(AllBox_LIST[k]);
+                }
+            }
             if (GS.Inst.Print_V)
             {
                 Clear_Old_Bet_List();
@@ -587,16 +597,6 @@ public class Lucky16_Manager : MonoBehaviour
 
                 DISABLE_BUTTON_AFTER_10SEC(false);
 
-            }
-            BTN_REPET.interactable = true;
-
-            Play_Plus = false;
-            for (int k = 0; k < AllBox_LIST.Count; k++)
-            {
-                if (AllBox_LIST[k].Txt_MyBet.text != "" && AllBox_LIST[k].BoxType != "Row" && AllBox_LIST[k].BoxType != "Column")
-                {
-                    Last_BETBOX_LIST.Add(AllBox_LIST[k]);
-                }
             }
 
         }
