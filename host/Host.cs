@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.EventSystems;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 
@@ -64,6 +65,7 @@ namespace CasinoHost
                         Need<Toggle>(arg).isOn = rest == "on";
                         return "";
                     case "show": return Show();
+                    case "hover": return Hover(arg);
                     case "wait":
                         Frames(float.Parse(arg, System.Globalization.CultureInfo.InvariantCulture));
                         return "";
@@ -110,6 +112,8 @@ namespace CasinoHost
             if (g != null && g.GetComponent<Collider2D>() != null)
             {
                 Input.Press(g.transform.position, button);
+                Frame();
+                Frame();
                 return "";
             }
             if (button == 0)
@@ -120,6 +124,20 @@ namespace CasinoHost
                         if (mi != null) { mi.Invoke(m, null); return ""; }
                     }
             return "nothing to click named " + name;
+        }
+
+        static GameObject hovered;
+
+        /// <summary>The pointer moves onto an object: the last one gets OnPointerExit, this one OnPointerEnter.</summary>
+        static string Hover(string name)
+        {
+            GameObject g = Find(name);
+            if (g == null) return "nothing to hover named " + name;
+            if (hovered != null)
+                foreach (IPointerExitHandler h in hovered.GetComponents<IPointerExitHandler>()) h.OnPointerExit(new PointerEventData());
+            foreach (IPointerEnterHandler h in g.GetComponents<IPointerEnterHandler>()) h.OnPointerEnter(new PointerEventData());
+            hovered = g;
+            return "";
         }
 
         static string Call(string target, string arg)
@@ -193,7 +211,7 @@ namespace CasinoHost
                 commands.Add("quit");
             }) { IsBackground = true };
             reader.Start();
-            Console.WriteLine("Casino host: commands are click, rclick, call, type, toggle, show, wait, quit");
+            Console.WriteLine("Casino host: commands are click, rclick, hover, call, type, toggle, show, wait, quit");
             while (!Engine.QuitRequested)
             {
                 if (commands.TryTake(out string line))

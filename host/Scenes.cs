@@ -18,6 +18,7 @@ namespace CasinoHost
             SceneManager.Register(2, Home);
             SceneManager.Register(3, Lucky12);
             SceneManager.Register(4, Lucky16);
+            SceneManager.Register(5, Triple);
         }
 
         /// <summary>Scene 0: the app-wide objects on one root that survives scene loads.</summary>

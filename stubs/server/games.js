@@ -73,7 +73,8 @@ module.exports = function (server) {
       tickets = tickets.filter(t => t.status === 2);
       if (!tickets.length) return send(socket, en, {}, true, 'No winning ticket to claim.');
       for (const t of tickets) { t.status = 3; user.chips += t.total_win_amount; }
-      send(socket, en, { last_win_cards: g.history, claimed: tickets.length });
+      send(socket, en, { last_win_cards: g.history, claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
+        win: tickets.reduce((a, t) => a + t.total_win_amount, 0) });
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     }
     function filtered(user, data) {
@@ -86,7 +87,7 @@ module.exports = function (server) {
       return list;
     }
     const row = t => ({ _id: t._id, ticket_id: t.ticket_id, game_id: t.game_id, total_bet_amount: t.total_bet_amount, total_win_amount: t.total_win_amount,
-      status: t.status, draw_date: t.draw_date, create_date: t.create_date, result_card: t.result_card });
+      status: t.status, draw_date: t.draw_date, draw_time: t.draw_date, create_date: t.create_date, result_card: t.result_card });
 
     handlers[ev.info] = (socket, data, user) => {
       g.players.set(socket, user);
@@ -127,7 +128,7 @@ module.exports = function (server) {
       const mine = userTickets(user).filter(t => t.status === 2);
       claim(socket, user, data.g_id ? mine.filter(t => t._id === data.g_id) : mine.slice(-1), ev.claim);
     };
-    handlers[ev.allClaim] = (socket, data, user) => claim(socket, user, userTickets(user), ev.allClaim);
+    handlers[ev.allClaim] = (socket, data, user) => claim(socket, user, userTickets(user), ev.allClaimReply || ev.allClaim);
     handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
     handlers[ev.cancel] = (socket, data, user) => {
       const t = g.bets.get(user);
@@ -165,6 +166,27 @@ module.exports = function (server) {
   }
   lucky('lucky_cards_16', 'LUCKY_CARD_', 'LUCKY_CARD_16_', [11, 12, 13, 14], 14);
   lucky('lucky_cards_12', 'LUCKY_CARD_12_', 'LUCKY_CARD_12_', [11, 12, 13], 11);
+
+  /** Triple Chance: three digits "d-d-d"; a single pays 9x on the last digit, a double 90x on the last two, a triple 900x. */
+  const digit = () => String(Math.floor(Math.random() * 10));
+  game({
+    key: 'triple_chance', ev: {
+      info: 'TRIPLE_GAME_INFO', init: 'TRIPLE_INIT_GAME', timer: 'TRIPLE_GAME_TIMER_START', bet: 'TRIPLE_PLACE_BET', spin: 'TRIPLE_START_SPIN',
+      winner: 'TRIPLE_WINNER_DECLARE', win: 'TRIPLE_WIN', lose: 'TRIPLE_LOSE', close: 'TRIPLE_CLOSE_GAME', ticket: 'TRIPLE_CLAIM_TICKET',
+      ticketReply: 'TRIPLE_CLAIM', history: 'TRIPLE_GAME_HISTORY', report: 'TRIPLE_REPORT', claim: 'TRIPLE_CLAIM', allClaim: 'TRIPLE_ALL_CLAIM',
+      allClaimReply: 'TRIPLE_CLAIM', cancel: 'TRIPLE_CANCEL_BET', auto: 'TRIPLE_AUTO_ON_OFF'
+    },
+    draw: () => ({ card: digit() + '-' + digit() + '-' + digit() }),
+    entry: (r, x) => r.card + '|' + x,
+    bets: cardDetails,
+    payout: (k, stake, r) => {
+      const win = r.card.split('-'), parts = k.split('-');
+      if (parts.length === 1) return parts[0] === win[2] ? stake * 9 : 0;
+      if (parts.length === 2) return parts[0] === win[1] && parts[1] === win[2] ? stake * 90 : 0;
+      return k === r.card ? stake * 900 : 0;
+    },
+    infoData: g => ({ game_config: { REWARD_X: g.reward } })
+  });
 
   function leave(socket) { for (const g of all) g.players.delete(socket); }
   return { handlers, leave, game, cardDetails, pick, clock };
