@@ -23,18 +23,19 @@ module.exports = function (server) {
     g.last = cfg.draw();
     g.reward = '1';
     for (let i = 0; i < 10; i++) g.history.push(cfg.entry(cfg.draw(), '1', new Date()));
+    const hist = () => (cfg.newestFirst ? g.history.slice().reverse() : g.history);
     const remaining = () => Math.max(0, Math.ceil((g.endsAt - Date.now()) / 1000));
     const emit = (en, data) => { for (const [socket] of g.players) socket.emit('res', { en, err: false, msg: '', data }); };
     const userTickets = user => user.tickets.filter(t => t.game === cfg.key);
     const nextDeal = () => clock(new Date(g.endsAt + (g.phase === 'timer' ? 0 : ROUND() * 1000)));
 
     function init() {
-      g.phase = 'init'; g.endsAt = Date.now() + NEXT() * 1000;
+      g.phase = 'init'; g.endsAt = Date.now() + NEXT() * 1000; g.gameId = String(Date.now()).slice(-8);
       emit(ev.init, { time: NEXT(), msg: 'Next game starts' });
       setTimeout(timer, NEXT() * 1000);
     }
     function timer() {
-      g.phase = 'timer'; g.gameId = String(Date.now()).slice(-8); g.bets = new Map(); g.endsAt = Date.now() + ROUND() * 1000;
+      g.phase = 'timer'; g.bets = new Map(); g.endsAt = Date.now() + ROUND() * 1000;
       emit(ev.timer, Object.assign({ timer: ROUND(), game_id: g.gameId }, cfg.timerData ? cfg.timerData(g) : {}));
       setTimeout(spin, ROUND() * 1000);
     }
@@ -49,7 +50,7 @@ module.exports = function (server) {
       g.history.push(cfg.entry(g.last, g.reward, now));
       g.history = g.history.slice(-10);
       g.endsAt = Date.now() + NEXT() * 1000;
-      emit(ev.winner, Object.assign({ next_deal_time: clock(new Date(Date.now() + (NEXT() + ROUND()) * 1000)), last_win_cards: g.history, win_card: g.last.card }, cfg.winnerData ? cfg.winnerData(g) : {}));
+      emit(ev.winner, Object.assign({ next_deal_time: clock(new Date(Date.now() + (NEXT() + ROUND()) * 1000)), last_win_cards: hist(), win_card: g.last.card }, cfg.winnerData ? cfg.winnerData(g) : {}));
       for (const [user, ticket] of g.bets) {
         let win = 0;
         for (const [key, stake] of Object.entries(ticket.bets)) win += cfg.payout(key, stake, g.last);
@@ -73,7 +74,7 @@ module.exports = function (server) {
       tickets = tickets.filter(t => t.status === 2);
       if (!tickets.length) return send(socket, en, {}, true, 'No winning ticket to claim.');
       for (const t of tickets) { t.status = 3; user.chips += t.total_win_amount; }
-      send(socket, en, { last_win_cards: g.history, claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
+      send(socket, en, { last_win_cards: hist(), claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
         win: tickets.reduce((a, t) => a + t.total_win_amount, 0) });
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     }
@@ -95,7 +96,7 @@ module.exports = function (server) {
       send(socket, ev.info, Object.assign({
         game_state: g.phase === 'timer' ? 'game_timer_start' : g.phase === 'spin' ? 'start_spin' : g.phase,
         game_id: g.gameId, win_card: g.last.card, reward: g.reward, total_wallet: user.chips, user_total_bet: ticket ? ticket.total_bet_amount : 0,
-        win: 0, next_deal_time: nextDeal(), last_win_cards: g.history, timer: remaining(),
+        win: 0, next_deal_time: nextDeal(), last_win_cards: hist(), timer: remaining(),
         bet_config: { min: { in: 5, out: 10 }, max: { in: 5000, out: 50000 } }
       }, cfg.infoData ? cfg.infoData(g, user) : {}));
     };
@@ -185,7 +186,8 @@ module.exports = function (server) {
       if (parts.length === 2) return parts[0] === win[1] && parts[1] === win[2] ? stake * 90 : 0;
       return k === r.card ? stake * 900 : 0;
     },
-    infoData: g => ({ game_config: { REWARD_X: g.reward } })
+    infoData: g => ({ game_config: { REWARD_X: g.reward } }),
+    newestFirst: true
   });
 
   function leave(socket) { for (const g of all) g.players.delete(socket); }

@@ -179,7 +179,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
         //buttons
-        BUTON_HIDE(true);
+        BUTON_HIDE(false);
     }
     void SEE_GAME_REPORT()
     {
@@ -196,6 +196,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
         //buttons setup
+        BTN_REPRINT.transform.localScale = Vector3.one;
         BUTON_HIDE(true);
     }
 
