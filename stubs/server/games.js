@@ -75,7 +75,7 @@ module.exports = function (server) {
       if (!tickets.length) return send(socket, en, {}, true, 'No winning ticket to claim.');
       for (const t of tickets) { t.status = 3; user.chips += t.total_win_amount; }
       send(socket, en, { last_win_cards: hist(), claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
-        win: tickets.reduce((a, t) => a + t.total_win_amount, 0) });
+        win: tickets.reduce((a, t) => a + t.total_win_amount, 0), total_win_amount: tickets.reduce((a, t) => a + t.total_win_amount, 0) });
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     }
     function filtered(user, data) {
@@ -106,7 +106,8 @@ module.exports = function (server) {
       if (g.phase !== 'timer') return send(socket, ev.bet, {}, true, 'Betting is closed for this round.');
       if (!total) return send(socket, ev.bet, {}, true, 'Please place your chips.');
       if (total > user.chips) return send(socket, ev.bet, {}, true, 'Insufficient balance please top up your wallet.');
-      if (envelope.AC !== undefined) g.auto.set(user, !!envelope.AC);
+      const ac = envelope.AC !== undefined ? envelope.AC : data.AC;
+      if (ac !== undefined) g.auto.set(user, !!ac);
       user.chips -= total;
       let ticket = g.bets.get(user);
       if (!ticket) {
@@ -189,6 +190,23 @@ module.exports = function (server) {
     infoData: g => ({ game_config: { REWARD_X: g.reward } }),
     newestFirst: true
   });
+
+  /** Lucky Sorat, and any board of single numbers: the number "0".."9" drawn pays `mult` times the stake on it. */
+  function numbers(key, prefix, lose, entry, mult) {
+    return game({
+      key, ev: {
+        info: prefix + 'GAME_INFO', init: prefix + 'INIT_GAME', timer: prefix + 'GAME_TIMER_START', bet: prefix + 'PLACE_BET', spin: prefix + 'START_SPIN',
+        winner: prefix + 'WINNER_DECLARE', win: prefix + 'WIN', lose: prefix + lose, close: prefix + 'CLOSE_GAME', ticket: prefix + 'CLAIM_TICKET',
+        ticketReply: prefix + 'CLAIM_TICKET', history: prefix + 'GAME_HISTORY', report: prefix + 'REPORT', claim: prefix + 'CLAIM', allClaim: prefix + 'ALL_CLAIM',
+        cancel: prefix + 'CANCEL_BET', auto: prefix + 'AUTO_ON_OFF'
+      },
+      draw: () => ({ card: digit() }),
+      entry,
+      bets: data => (data.card !== undefined ? { [data.card]: Number(data.bet_value) } : cardDetails(data)),
+      payout: (k, stake, r) => (k === r.card ? stake * mult : 0)
+    });
+  }
+  numbers('lucky_sorat', 'LUCKY_SORAT_', 'LOSS', (r, x, when) => r.card + '|' + x + '|' + clock(when), 9);
 
   function leave(socket) { for (const g of all) g.players.delete(socket); }
   return { handlers, leave, game, cardDetails, pick, clock };

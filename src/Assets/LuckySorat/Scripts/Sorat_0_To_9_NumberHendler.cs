@@ -1,23 +1,22 @@
 using UnityEngine;
 using UnityEngine.UI;
 
-public class Sorat_0_To_9_NumberHendler : MonoBehaviour
+// A Lucky Sorat bet box: its name is the card it bets on.
+public class Sorat_0_To_9_NumberHendler : Bet_Number_Hendler
 {
-    public static Sorat_0_To_9_NumberHendler Inst;
+    protected override Text TxtTotalBalance { get { return Sorat_Manager.Inst.TxtTotalBalance; } }
+    protected override Text TxtPlayChips { get { return Sorat_Manager.Inst.TxtPlayChips; } }
+    protected override int Selected_Bet_Amount { get { return Sorat_Manager.Inst.Selected_Bet_Amount; } }
+    protected override bool Play_Plus { get { return Sorat_Manager.Inst.Play_Plus; } set { Sorat_Manager.Inst.Play_Plus = value; } }
 
-    public Text Txt_MyBet;
-    public string My_Last_BetValue, Type;
-    public void ON_CLICK_LEFT_MOUSE_BUTTON() { }
-    public void On_Click_Right_Mouse() { }
-    public void IM_CLEAR() { }
-    public void IM_DOUBLE() { }
-    public void IM_Reset() { }
-    public void REPET_LAST_BET() { }
-    public void REPET_LAST_BET_Start() { }
-    public void Reset_WinAnim() { }
-
-    void Start()
+    // Stops and hides this card's win animation from the last spin.
+    public void Reset_WinAnim()
     {
-        Inst = this;
+        GameObject anim = GameObject.Find(name + "WinAnim");
+        if (anim != null)
+        {
+            anim.GetComponent<Animator>().enabled = false;
+            anim.transform.localScale = Vector3.zero;
+        }
     }
 }

@@ -1,23 +1,12 @@
-using UnityEngine;
 using UnityEngine.UI;
 
-public class UB_Number_Hendler : MonoBehaviour
+// An Andar Bahar bet box: its name is the bet it stands for; Type "U" (Andar) and "B" (Bahar) exclude each other.
+public class UB_Number_Hendler : Bet_Number_Hendler
 {
-    public static UB_Number_Hendler Inst;
+    public string Type;
 
-    public Text Txt_MyBet;
-    public string My_Last_BetValue, Type;
-    public void ON_CLICK_LEFT_MOUSE_BUTTON() { }
-    public void On_Click_Right_Mouse() { }
-    public void IM_CLEAR() { }
-    public void IM_DOUBLE() { }
-    public void IM_Reset() { }
-    public void REPET_LAST_BET() { }
-    public void REPET_LAST_BET_Start() { }
-    public void Reset_WinAnim() { }
-
-    void Start()
-    {
-        Inst = this;
-    }
+    protected override Text TxtTotalBalance { get { return UB_Manager.Inst.TxtTotalBalance; } }
+    protected override Text TxtPlayChips { get { return UB_Manager.Inst.TxtPlayChips; } }
+    protected override int Selected_Bet_Amount { get { return UB_Manager.Inst.Selected_Bet_Amount; } }
+    protected override bool Play_Plus { get { return UB_Manager.Inst.Play_Plus; } set { UB_Manager.Inst.Play_Plus = value; } }
 }
