@@ -19,6 +19,7 @@ namespace CasinoHost
             SceneManager.Register(3, Lucky12);
             SceneManager.Register(4, Lucky16);
             SceneManager.Register(5, Triple);
+            SceneManager.Register(11, UnderBahar);
             SceneManager.Register(13, Sorat);
         }
 

@@ -123,7 +123,7 @@ module.exports = function (server) {
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     };
     handlers[ev.close] = (socket) => { g.players.delete(socket); send(socket, ev.close, {}); };
-    handlers[ev.auto] = (socket, data, user) => { g.auto.set(user, !!data.auto_claim); send(socket, ev.auto, { auto_claim: !!data.auto_claim }); };
+    if (ev.auto) handlers[ev.auto] = (socket, data, user) => { g.auto.set(user, !!data.auto_claim); send(socket, ev.auto, { auto_claim: !!data.auto_claim }); };
     handlers[ev.history] = (socket, data, user) => send(socket, ev.history, { game_lists: filtered(user, data).slice().reverse().map(row) });
     handlers[ev.report] = (socket, data, user) => send(socket, ev.reportReply || ev.report, { game_lists: [report({ user_name: user.user_name, tickets: filtered(user, data) }, {})] });
     handlers[ev.claim] = (socket, data, user) => {
@@ -131,10 +131,10 @@ module.exports = function (server) {
       claim(socket, user, data.g_id ? mine.filter(t => t._id === data.g_id) : mine.slice(-1), ev.claim);
     };
     handlers[ev.allClaim] = (socket, data, user) => claim(socket, user, userTickets(user), ev.allClaimReply || ev.allClaim);
-    handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
+    if (ev.ticket) handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
     handlers[ev.cancel] = (socket, data, user) => {
       const t = g.bets.get(user);
-      if (!t || t._id !== data.g_id || g.phase !== 'timer') return send(socket, ev.cancel, {}, true, 'This bet can not be cancelled.');
+      if (!t || (t._id !== data.g_id && data.g_id !== g.gameId) || g.phase !== 'timer') return send(socket, ev.cancel, {}, true, 'This bet can not be cancelled.');
       t.status = 1;
       user.chips += t.total_bet_amount;
       g.bets.delete(user);
@@ -207,6 +207,28 @@ module.exports = function (server) {
     });
   }
   numbers('lucky_sorat', 'LUCKY_SORAT_', 'LOSS', (r, x, when) => r.card + '|' + x + '|' + clock(when), 9);
+
+  /** Andar Bahar: a joker card, then cards dealt to Andar and Bahar in turn until one matches its rank; that side pays 2x. */
+  const card = () => pick(['c', 'f', 'k', 'l']) + '-' + (1 + Math.floor(Math.random() * 13));
+  const rank = c => c.split('-')[1];
+  game({
+    key: 'andar_bahar', ev: {
+      info: 'ANDAR_BAHAR_GAME_INFO', init: 'ANDAR_BAHAR_INIT_GAME', timer: 'ANDAR_BAHAR_GAME_TIMER_START', bet: 'ANDAR_BAHAR_PLACE_BET',
+      spin: 'ANDAR_BAHAR_START_SPIN', winner: 'ANDAR_BAHAR_WINNER_DECLARE', win: 'ANDAR_BAHAR_WIN', lose: 'ANDAR_BAHAR_LOSS', close: 'ANDAR_BAHAR_CLOSE_GAME',
+      history: 'ANDAR_BAHAR_GAME_HISTORY', report: 'ANDAR_BAHAR_REPORT', reportReply: 'ANDAR_BAHAR__REPORT', claim: 'ANDAR_BAHAR_CLAIM',
+      allClaim: 'ANDAR_BAHAR_ALL_CLAIM', cancel: 'ANDAR_BAHAR_CANCEL_BET', auto: 'ANDAR_BAHAR_AUTO_ON_OFF'
+    },
+    draw: () => {
+      const joker = card(), deal = [];
+      do deal.push(card()); while (rank(deal[deal.length - 1]) !== rank(joker) && deal.length < 51);
+      return { card: joker, deal, side: deal.length % 2 === 1 ? 'Andar' : 'Bahar' };
+    },
+    entry: (r, x, when) => r.card + '|' + x + '|' + clock(when),
+    bets: cardDetails,
+    payout: (k, stake, r) => (k === r.side ? stake * 2 : 0),
+    spinData: g => ({ deal_card: g.last.deal, win_side: g.last.side }),
+    infoData: g => ({ win_info: { under_cards: (g.last.deal || []).filter((c, i) => i % 2 === 0).join(','), bahar_cards: (g.last.deal || []).filter((c, i) => i % 2 === 1).join(',') } })
+  });
 
   function leave(socket) { for (const g of all) g.players.delete(socket); }
   return { handlers, leave, game, cardDetails, pick, clock };

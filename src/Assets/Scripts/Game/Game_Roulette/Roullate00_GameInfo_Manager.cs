@@ -6,4 +6,10 @@ public class Roullate00_GameInfo_Manager : Wheel_GameInfo
     {
         Inst = this;
     }
+
+    protected override JSONObject GAME_HISTORY(bool filter, string startDate, string endDate) { return SocketEventManager.Inst.ROULETTE_GAME_HISTORY(filter, startDate, endDate); }
+    protected override JSONObject REPORT(bool filter, string startDate, string endDate) { return SocketEventManager.Inst.ROULETTE_REPORT(filter, startDate, endDate); }
+    protected override JSONObject CLAIM() { return SocketEventManager.Inst.ROULETTE_CLAIM(); }
+    protected override JSONObject ALL_CLAIM() { return SocketEventManager.Inst.ROULETTE_ALL_CLAIM(); }
+    protected override JSONObject CANCEL_BET() { return SocketEventManager.Inst.ROULETTE_CANCEL_BET(); }
 }

@@ -1235,7 +1235,7 @@ public class SocketEventManager : MonoBehaviour
         JSONObject obj = new JSONObject();
         JSONObject data = new JSONObject();
         obj.AddField("en", "ANDAR_BAHAR_CANCEL_BET");
-        data.AddField("g_id", Roullate00_GameInfo_Manager.Inst.SelectedRow_DATA_ID);
+        data.AddField("g_id", UB_GameInfo.Inst.SelectedRow_DATA_ID);
         obj.AddField("data", data);
         return obj;
     }

@@ -1,0 +1,69 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+// A history row of the shared info panel (Wheel_GameInfo), after Sorat_PFB_Hist.
+public class Wheel_PFB_Hist : MonoBehaviour {
+    public static Wheel_PFB_Hist Inst;
+    public string _id;
+
+    [SerializeField] private Text TxtTick_ID, TxtGame_ID, Txt_Played, Txt_Won, Txt_End, Txt_Status,Txt_Drow_TIme,Txt_Ticket_Time, TxtResult;
+    JSONObject DATA;
+    // Start is called before the first frame update
+    private void Start() {
+        Inst = this;
+    }
+    public void ON_ROW_Click() {
+        Wheel_GameInfo.Current.SelectedRow_DATA_ID = _id;
+        Wheel_GameInfo.SELECTED_HISTORY_ROW(TxtTick_ID.text);
+    }
+    private void OnEnable() {
+        Wheel_GameInfo.Game_History_Row_Selected += IM_SELECTED;
+    }
+    public void OnDisable() {
+        Wheel_GameInfo.Game_History_Row_Selected -= IM_SELECTED;
+    }
+    private void IM_SELECTED(string TickID) {
+        if (TickID.Equals(TxtTick_ID.text)) {
+            GetComponent<Image>().color = Color.green;
+            Wheel_GameInfo.Current.SET_DetailsPAGE(TxtTick_ID.text,TxtGame_ID.text,Txt_Played.text, TxtResult.text,Txt_Won.text,DATA);
+        } else {
+            GetComponent<Image>().color = Color.white;
+        }
+    }
+    private void IM_NOT_SELECTED(string TxtName_data) {
+        GetComponent<Image>().color = Color.white;
+    }
+
+    public void SET_DATA(JSONObject data) {
+        DATA = data;
+        TxtTick_ID.text = data.GetField("ticket_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        TxtGame_ID.text = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Played.text = data.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Won.text = data.GetField("total_win_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_End.text = (double.Parse(Txt_Played.text) - double.Parse(Txt_Won.text)).ToString();
+        int status = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        TxtResult.text = data.GetField("result_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Drow_TIme.text = data.GetField("draw_date").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        Txt_Ticket_Time.text = data.GetField("create_date").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        _id = data.GetField("_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        switch (status) {
+            default:
+            break;
+            case 0:
+            Txt_Status.text = "";
+            break;
+            case 1:
+            Txt_Status.text = "Canceled";
+            break;
+            case 2:
+            Txt_Status.text = "Not claim";
+            break;
+            case 3:
+            Txt_Status.text = "Claim";
+            break;
+            case 4:
+            Txt_Status.text = "Loss";
+            break;
+        }
+    }
+}
