@@ -132,9 +132,10 @@ module.exports = function (server) {
     };
     handlers[ev.allClaim] = (socket, data, user) => claim(socket, user, userTickets(user), ev.allClaimReply || ev.allClaim);
     if (ev.ticket) handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
+    // A row's cancel names the ticket (its _id); the board's cancel names the game, meaning this round's bet.
     handlers[ev.cancel] = (socket, data, user) => {
       const t = g.bets.get(user);
-      if (!t || (t._id !== data.g_id && data.g_id !== g.gameId) || g.phase !== 'timer') return send(socket, ev.cancel, {}, true, 'This bet can not be cancelled.');
+      if (!t || (t._id !== data.g_id && String(data.g_id).startsWith('t')) || g.phase !== 'timer') return send(socket, ev.cancel, {}, true, 'This bet can not be cancelled.');
       t.status = 1;
       user.chips += t.total_bet_amount;
       g.bets.delete(user);
