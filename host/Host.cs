@@ -87,8 +87,15 @@ namespace CasinoHost
 
         static GameObject Find(string name)
         {
-            List<GameObject> found = Live().Where(g => g.name == name).ToList();
+            List<GameObject> found = Live().Where(g => name.Contains("/") ? Path(g).EndsWith("/" + name) : g.name == name).ToList();
             return found.FirstOrDefault(SceneKit.Visible) ?? found.FirstOrDefault();
+        }
+
+        static string Path(GameObject g)
+        {
+            string path = "";
+            for (Transform t = g.transform; t != null; t = t.parent) path = "/" + t.name + path;
+            return path;
         }
 
         static T Need<T>(string name) where T : Component

@@ -19,7 +19,13 @@ namespace CasinoHost
             SceneManager.Register(3, Lucky12);
             SceneManager.Register(4, Lucky16);
             SceneManager.Register(5, Triple);
+            SceneManager.Register(6, Roulette00);
+            SceneManager.Register(7, Roulette0);
+            SceneManager.Register(8, SpinToWin);
+            SceneManager.Register(9, RouletteMini);
+            SceneManager.Register(10, FunTarget);
             SceneManager.Register(11, UnderBahar);
+            SceneManager.Register(12, RouletteEU);
             SceneManager.Register(13, Sorat);
         }
 

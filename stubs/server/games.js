@@ -62,7 +62,7 @@ module.exports = function (server) {
         for (const [socket, u] of g.players) {
           if (u !== user) continue;
           if (ticket.total_win_amount > 0) socket.emit('res', { en: ev.win, err: false, msg: '', data: { win_amount: ticket.total_win_amount, win_card: g.last.card } });
-          else socket.emit('res', { en: ev.lose, err: false, msg: '', data: { win_card: g.last.card } });
+          else socket.emit('res', { en: ev.lose, err: false, msg: '', data: { win_card: g.last.card, take: false } });
         }
         pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
       }
@@ -74,7 +74,7 @@ module.exports = function (server) {
       tickets = tickets.filter(t => t.status === 2);
       if (!tickets.length) return send(socket, en, {}, true, 'No winning ticket to claim.');
       for (const t of tickets) { t.status = 3; user.chips += t.total_win_amount; }
-      send(socket, en, { last_win_cards: hist(), claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
+      send(socket, en, { take: false, last_win_cards: hist(), claimed: tickets.length, total_bet: tickets.reduce((a, t) => a + t.total_bet_amount, 0),
         win: tickets.reduce((a, t) => a + t.total_win_amount, 0), total_win_amount: tickets.reduce((a, t) => a + t.total_win_amount, 0) });
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     }
@@ -100,13 +100,11 @@ module.exports = function (server) {
         bet_config: { min: { in: 5, out: 10 }, max: { in: 5000, out: 50000 } }
       }, cfg.infoData ? cfg.infoData(g, user) : {}));
     };
-    handlers[ev.bet] = (socket, data, user, envelope) => {
-      const bets = cfg.bets(data);
+    function place(socket, user, bets, ac, en) {
       const total = Object.values(bets).reduce((a, b) => a + b, 0);
-      if (g.phase !== 'timer') return send(socket, ev.bet, {}, true, 'Betting is closed for this round.');
-      if (!total) return send(socket, ev.bet, {}, true, 'Please place your chips.');
-      if (total > user.chips) return send(socket, ev.bet, {}, true, 'Insufficient balance please top up your wallet.');
-      const ac = envelope.AC !== undefined ? envelope.AC : data.AC;
+      if (g.phase !== 'timer') return send(socket, en, {}, true, 'Betting is closed for this round.');
+      if (!total) return send(socket, en, {}, true, 'Please place your chips.');
+      if (total > user.chips) return send(socket, en, {}, true, 'Insufficient balance please top up your wallet.');
       if (ac !== undefined) g.auto.set(user, !!ac);
       user.chips -= total;
       let ticket = g.bets.get(user);
@@ -119,19 +117,28 @@ module.exports = function (server) {
       }
       for (const [k, v] of Object.entries(bets)) ticket.bets[k] = (ticket.bets[k] || 0) + v;
       ticket.total_bet_amount += total;
-      send(socket, ev.bet, Object.assign(row(ticket), { total_bet_amount: total }));
+      send(socket, en, Object.assign(row(ticket), { total_bet_amount: total }));
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
+    }
+    handlers[ev.bet] = (socket, data, user, envelope) =>
+      place(socket, user, cfg.bets(data), envelope.AC !== undefined ? envelope.AC : data.AC, ev.bet);
+    // Repeat: the bets of this user's last ticket of an earlier round, placed again.
+    if (ev.repeat) handlers[ev.repeat] = (socket, data, user) => {
+      const last = userTickets(user).filter(t => t.game_id !== g.gameId && t.status !== 1).slice(-1)[0];
+      if (!last) return send(socket, ev.repeat, {}, true, 'There is no bet to repeat.');
+      place(socket, user, Object.assign({}, last.bets), undefined, ev.repeat);
     };
     handlers[ev.close] = (socket) => { g.players.delete(socket); send(socket, ev.close, {}); };
     if (ev.auto) handlers[ev.auto] = (socket, data, user) => { g.auto.set(user, !!data.auto_claim); send(socket, ev.auto, { auto_claim: !!data.auto_claim }); };
     handlers[ev.history] = (socket, data, user) => send(socket, ev.history, { game_lists: filtered(user, data).slice().reverse().map(row) });
     handlers[ev.report] = (socket, data, user) => send(socket, ev.reportReply || ev.report, { game_lists: [report({ user_name: user.user_name, tickets: filtered(user, data) }, {})] });
     handlers[ev.claim] = (socket, data, user) => {
+      if (data.ticketID) return claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.claim);
       const mine = userTickets(user).filter(t => t.status === 2);
       claim(socket, user, data.g_id ? mine.filter(t => t._id === data.g_id) : mine.slice(-1), ev.claim);
     };
     handlers[ev.allClaim] = (socket, data, user) => claim(socket, user, userTickets(user), ev.allClaimReply || ev.allClaim);
-    if (ev.ticket) handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
+    if (ev.ticket && ev.ticket !== ev.claim) handlers[ev.ticket] = (socket, data, user) => claim(socket, user, userTickets(user).filter(t => t.ticket_id === data.ticketID), ev.ticketReply);
     // A row's cancel names the ticket (its _id); the board's cancel names the game, meaning this round's bet.
     handlers[ev.cancel] = (socket, data, user) => {
       const t = g.bets.get(user);
@@ -147,6 +154,7 @@ module.exports = function (server) {
 
   /** Bets sent as {card_details: {key: stake}}. */
   const cardDetails = data => {
+    if (data.card !== undefined) return { [data.card]: Number(data.bet_value) };
     const out = {};
     for (const [k, v] of Object.entries(data.card_details || {})) if (Number(v) > 0) out[k] = Number(v);
     return out;
@@ -192,22 +200,29 @@ module.exports = function (server) {
     newestFirst: true
   });
 
-  /** Lucky Sorat, and any board of single numbers: the number "0".."9" drawn pays `mult` times the stake on it. */
-  function numbers(key, prefix, lose, entry, mult) {
+  /** The number games: one number drawn from `outcomes`; a bet on it pays `mult` times its stake. */
+  function numbers(key, prefix, lose, outcomes, mult, ticket, ticketReply) {
     return game({
       key, ev: {
         info: prefix + 'GAME_INFO', init: prefix + 'INIT_GAME', timer: prefix + 'GAME_TIMER_START', bet: prefix + 'PLACE_BET', spin: prefix + 'START_SPIN',
-        winner: prefix + 'WINNER_DECLARE', win: prefix + 'WIN', lose: prefix + lose, close: prefix + 'CLOSE_GAME', ticket: prefix + 'CLAIM_TICKET',
-        ticketReply: prefix + 'CLAIM_TICKET', history: prefix + 'GAME_HISTORY', report: prefix + 'REPORT', claim: prefix + 'CLAIM', allClaim: prefix + 'ALL_CLAIM',
-        cancel: prefix + 'CANCEL_BET', auto: prefix + 'AUTO_ON_OFF'
+        winner: prefix + 'WINNER_DECLARE', win: prefix + 'WIN', lose: prefix + lose, close: prefix + 'CLOSE_GAME', ticket: prefix + ticket,
+        ticketReply: prefix + ticketReply, history: prefix + 'GAME_HISTORY', report: prefix + 'REPORT', claim: prefix + 'CLAIM', allClaim: prefix + 'ALL_CLAIM',
+        cancel: prefix + 'CANCEL_BET', auto: prefix + 'AUTO_ON_OFF', repeat: prefix + 'REPEAT_BET'
       },
-      draw: () => ({ card: digit() }),
-      entry,
-      bets: data => (data.card !== undefined ? { [data.card]: Number(data.bet_value) } : cardDetails(data)),
+      draw: () => ({ card: pick(outcomes) }),
+      entry: (r, x, when) => r.card + '|' + x + '|' + clock(when),
+      bets: cardDetails,
       payout: (k, stake, r) => (k === r.card ? stake * mult : 0)
     });
   }
-  numbers('lucky_sorat', 'LUCKY_SORAT_', 'LOSS', (r, x, when) => r.card + '|' + x + '|' + clock(when), 9);
+  const upTo = n => Array.from({ length: n + 1 }, (v, i) => String(i));
+  numbers('lucky_sorat', 'LUCKY_SORAT_', 'LOSS', upTo(9), 9, 'CLAIM_TICKET', 'CLAIM_TICKET');
+  numbers('single_chance', 'SINGLE_CHANCE_', 'LOSS', upTo(9), 9, 'CLAIM', 'CLAIM');
+  numbers('single_chance_3d', 'SINGLE_CHANCE_3D_', 'LOSS', upTo(9), 9, 'CLAIM', 'CLAIM');
+  numbers('roulette', 'ROULETTE_', 'LOSE', ['00'].concat(upTo(36)), 36, 'CLAIM_TICKET', 'CLAIM');
+  numbers('roulette_zero', 'ROULETTE_ZERO_', 'LOSE', upTo(36), 36, 'CLAIM_TICKET', 'CLAIM');
+  numbers('roulette_zero_3d', 'ROULETTE_ZERO_3D_', 'LOSS', upTo(12), 12, 'CLAIM', 'CLAIM');
+  numbers('roulette_european', 'ROULETTE_EUROPEAN_', 'LOSS', upTo(36), 36, 'CLAIM', 'CLAIM');
 
   /** Andar Bahar: a joker card, then cards dealt to Andar and Bahar in turn until one matches its rank; that side pays 2x. */
   const card = () => pick(['c', 'f', 'k', 'l']) + '-' + (1 + Math.floor(Math.random() * 13));

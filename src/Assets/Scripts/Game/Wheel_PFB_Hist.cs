@@ -12,8 +12,14 @@ public class Wheel_PFB_Hist : MonoBehaviour {
     private void Start() {
         Inst = this;
     }
+    protected virtual void Select_Row(string id) {
+        Wheel_GameInfo.Current.SelectedRow_DATA_ID = id;
+    }
+    protected virtual void Show_Details(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject data) {
+        Wheel_GameInfo.Current.SET_DetailsPAGE(ticketid, gameid, totplayed, result, mainWon, data);
+    }
     public void ON_ROW_Click() {
-        Wheel_GameInfo.Current.SelectedRow_DATA_ID = _id;
+        Select_Row(_id);
         Wheel_GameInfo.SELECTED_HISTORY_ROW(TxtTick_ID.text);
     }
     private void OnEnable() {
@@ -25,7 +31,7 @@ public class Wheel_PFB_Hist : MonoBehaviour {
     private void IM_SELECTED(string TickID) {
         if (TickID.Equals(TxtTick_ID.text)) {
             GetComponent<Image>().color = Color.green;
-            Wheel_GameInfo.Current.SET_DetailsPAGE(TxtTick_ID.text,TxtGame_ID.text,Txt_Played.text, TxtResult.text,Txt_Won.text,DATA);
+            Show_Details(TxtTick_ID.text,TxtGame_ID.text,Txt_Played.text, TxtResult.text,Txt_Won.text,DATA);
         } else {
             GetComponent<Image>().color = Color.white;
         }

@@ -1,9 +1,13 @@
 using UnityEngine;
+using UnityEngine.UI;
 
-// The role shared by the roulettes' result wheels.
+// The roulettes' result wheel: the ball lands on the drawn number, shown on the wheel.
 public class Wheel_ResultSpinner : MonoBehaviour
 {
+    public Text TxtResult_Number;
+
     public void ResultBallSwap(string number)
     {
+        TxtResult_Number.text = number;
     }
 }

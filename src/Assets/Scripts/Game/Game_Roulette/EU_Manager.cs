@@ -2,8 +2,16 @@ public class EU_Manager : Wheel_Manager
 {
     public static EU_Manager Inst;
 
-    void Awake()
+    void OnEnable()
     {
         Inst = this;
     }
+
+    protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_GAME_INFO(true); }
+    protected override JSONObject PLACE_BET(int betValue, string card) { return SocketEventManager.Inst.ROULETTE_EUROPEAN_PLACE_BET(betValue, card); }
+    protected override JSONObject AUTO_ON_OFF(bool ac) { return SocketEventManager.Inst.ROULETTE_EUROPEAN_AUTO_ON_OFF(ac); }
+    protected override JSONObject REPEAT_BET() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_REPEAT_BET(); }
+    protected override JSONObject CLOSE() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_CLOSE_GAME(); }
+    protected override JSONObject CLAIM_TICKET(string ticketID) { return SocketEventManager.Inst.ROULETTE_EUROPEAN_CLAIM_TICKET(ticketID); }
+    protected override void SET_HISTO(JSONObject data) { EU_10Card_History.Inst.SET_HISTO(data); }
 }

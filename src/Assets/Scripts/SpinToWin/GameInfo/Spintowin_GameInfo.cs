@@ -108,7 +108,7 @@ public class Spintowin_GameInfo : MonoBehaviour
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
                 GameObject SpawnedPrefabObj =
-                    Instantiate(PFB_GAME_HIST,
+                    Instantiate(PFB_GAME_RESULT,
                     GameObject.Find("Game_InfoContent").transform);
 
                 JunkList.Add(SpawnedPrefabObj);
