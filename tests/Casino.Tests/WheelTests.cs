@@ -1,0 +1,176 @@
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+namespace Casino.Tests
+{
+    /// <summary>The wheel games (Spin to Win, Fun Target, the four roulettes), through the host's scenes and the server stand-in.</summary>
+    public class WheelTests
+    {
+        public static readonly TheoryData<string, string> Games = new TheoryData<string, string>
+        {
+            { "BtnSpintoWin", "SpinToWin" }, { "BtnFunTarget", "FunTarget" }, { "BtnRoullate00", "Roulate_00" },
+            { "BtnRoullate0", "Roulate_0" }, { "BtnRoullate_Mini", "Roulate_Mini" }, { "BtnEuropianRoullate", "European_Roullate" }
+        };
+
+        static Wheel_Manager M { get { return Wheel_Manager.Current; } }
+
+        static Session Join(string button, string scene, int round = 14)
+        {
+            Session s = new Session(round, 2, 3);
+            s.Login();
+            s.Do("click " + button);
+            s.Until(() => s.Scene == scene, "the game scene");
+            s.UntilShown("TxtGameID: GAME ID : ");
+            return s;
+        }
+
+        static void UntilBetting(Session s)
+        {
+            s.Until(() => M.CLICK_ACTION && int.TryParse(M.TXT_Timer_Counter.text, out int t) && t >= 11, "betting", 30);
+        }
+
+        static void BetOnEveryNumber(Session s)
+        {
+            UntilBetting(s);
+            foreach (Wheel_Number_Hendler box in M.AllBox_LIST.ToList()) s.Do("click Board/" + box.name);
+            s.Do("click BTN_BET");
+            s.UntilShown("Bet successfully placed");
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void Join_shows_the_board_and_the_last_ten_results(string button, string scene)
+        {
+            using (Session s = Join(button, scene))
+            {
+                Assert.Contains("Txt_UserName: Welcome,demo", s.Show());
+                Assert.Equal("1000", M.TxtTotalBalance.text);
+                Assert.NotEqual("", M.Txt_DROW_TIME.text);
+                Assert.Equal(10, s.Show().Split('\n').Where(l => l.StartsWith("History/Hist")).Select(l => l.Split('/')[1]).Distinct().Count());
+            }
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void Bets_are_sent_with_the_chip_value_and_repeated_next_round(string button, string scene)
+        {
+            using (Session s = Join(button, scene))
+            {
+                UntilBetting(s);
+                M.Selected_Bet_Amount = 50;
+                s.Do("click Board/5");
+                s.Do("click Board/7");
+                s.Do("rclick Board/7");
+                s.Do("click BTN_BET");
+                s.UntilShown("TxtAdminText: Bet successfully placed");
+                s.Until(() => GS.Inst._userData.TotalChips == 950, "the charge");
+                s.Until(() => !M.CLICK_ACTION, "the round to close", 20);
+                UntilBetting(s);
+                s.Do("click BTN_REPET");
+                s.Until(() => GS.Inst._userData.TotalChips == 900, "the repeated bet");
+                Assert.Contains("5/BetBox/Txt_MyBet: 50", s.Show());
+            }
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void A_round_spins_to_the_number_and_pays_a_bet_on_every_number(string button, string scene)
+        {
+            using (Session s = Join(button, scene))
+            {
+                BetOnEveryNumber(s);
+                s.Until(() => M.TxtWinChips.text != "WIN : ₹ 0", "the win", 25);
+                int numbers = M.AllBox_LIST.Count, mult = numbers == 10 ? 9 : numbers == 13 ? 12 : 36;
+                Assert.Equal("WIN : ₹ " + (M.Selected_Bet_Amount * mult * int.Parse(M.X_Value)), M.TxtWinChips.text);
+                s.Until(() => GameObject.Find(M.Win_wheel_Number + "WinAnim").GetComponent<Animator>().enabled, "the wheel on the number", 20);
+                if (scene == "Roulate_00") Assert.Equal(M.Win_wheel_Number, GameObject.Find("ResultWheel").GetComponent<Wheel_ResultSpinner>().TxtResult_Number.text);
+            }
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void Info_panel_lists_cancels_claims_and_prints(string button, string scene)
+        {
+            using (Session s = Join(button, scene, 20))
+            {
+                UntilBetting(s);
+                s.Do("click Board/3");
+                s.Do("click BTN_BET");
+                s.UntilShown("Bet successfully placed");
+                s.Do("click BTN_INFO");
+                s.UntilShown("TxtTick_ID: ");
+                s.Do("click BTN_REPRINT");
+                Assert.Contains("total_bet_amount: " + M.Selected_Bet_Amount, File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                s.Do("click BTN_ALLCLAIM");
+                s.UntilShown("MSG: TICKET ALL CLAIM ERROR | No winning ticket to claim.");
+                s.Do("click MSG_OK");
+                s.Do("click BTN_CENCEL");
+                s.UntilShown("Txt_Status: Canceled");
+                s.Until(() => GS.Inst._userData.TotalChips == 1000, "the refund");
+                s.Do("click CLICK_GAME_REPORT");
+                s.UntilShown("TxtName: demo");
+                s.Do("click CLOSE_INFO_SCREEN");
+                s.Until(() => !s.Show().Contains("TxtName"), "the panel closed");
+            }
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void Ticket_claim_and_auto_claim_pay_a_winning_ticket(string button, string scene)
+        {
+            using (Session s = Join(button, scene))
+            {
+                BetOnEveryNumber(s);
+                s.Do("click BTN_INFO");
+                s.UntilShown("TxtTick_ID: ");
+                string ticket = s.Show().Split('\n').First(l => l.StartsWith("TxtTick_ID: ")).Substring(12);
+                s.Do("click CLOSE_INFO_SCREEN");
+                s.Until(() => M.TxtWinChips.text != "WIN : ₹ 0", "the win", 25);
+                double before = GS.Inst._userData.TotalChips;
+                s.Do("type InputTicket_Text " + ticket);
+                s.Do("click BTN_TICKET_CLAIM");
+                s.Until(() => GS.Inst._userData.TotalChips > before, "the claim in the wallet");
+                s.Do("toggle Toggle_AC on");
+                BetOnEveryNumber(s);
+                double after = GS.Inst._userData.TotalChips;
+                s.Until(() => GS.Inst._userData.TotalChips > after, "the win credited at once", 25);
+            }
+        }
+
+        [Theory, MemberData(nameof(Games))]
+        public void Close_and_wallet_push(string button, string scene)
+        {
+            using (Session s = Join(button, scene))
+            {
+                s.Admin("wallet demo 640");
+                s.Until(() => M.TxtTotalBalance.text == "640", "the wallet push");
+                s.Do("click BTN_CLOSE");
+                s.Until(() => s.Scene == "Home", "Home");
+            }
+        }
+
+        [Theory, InlineData("BtnSpintoWin", "SpinToWin", "single_chance"), InlineData("BtnFunTarget", "FunTarget", "single_chance_3d"), InlineData("BtnRoullate00", "Roulate_00", "roulette")]
+        public void A_game_block_closes_the_game_and_keeps_it_shut(string button, string scene, string key)
+        {
+            using (Session s = Join(button, scene))
+            {
+                s.Admin("block " + key);
+                s.Until(() => s.Scene == "Home", "the block closing the game");
+                s.Do("wait 0.2");
+                s.Do("click " + button);
+                Assert.Contains("MSG: GAME BLOCK | This game is blocked.!", s.Show());
+            }
+        }
+
+        [Fact]
+        public void Fun_target_cancels_the_rounds_bet_from_the_board()
+        {
+            using (Session s = Join("BtnFunTarget", "FunTarget", 20))
+            {
+                UntilBetting(s);
+                s.Do("click Board/4");
+                s.Do("click BTN_BET");
+                s.Until(() => GS.Inst._userData.TotalChips == 990, "the charge");
+                s.Do("click BTN_CENCEL_BET");
+                s.Until(() => GS.Inst._userData.TotalChips == 1000, "the refund");
+            }
+        }
+    }
+}
