@@ -64,6 +64,43 @@ namespace Casino.Tests
         }
 
         [Fact]
+        public void An_open_game_loads_its_scene_after_game_stop()
+        {
+            using (Session s = new Session())
+            {
+                s.Login();
+                s.Do("click BtnLuckyCard_12");
+                s.Until(() => s.Scene == "12LuckyCards", "scene 3");
+                Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
+            }
+        }
+
+        [Fact]
+        public void Report_figures_come_from_the_users_tickets()
+        {
+            using (Session s = new Session(20))
+            {
+                s.Login();
+                s.Do("click BtnSorat");
+                s.Until(() => s.Scene == "Sorat", "the game");
+                s.Until(() => Sorat_Manager.Inst.CLICK_ACTION && int.TryParse(((UnityEngine.UI.Text)SceneKit.Get(SceneKit.Get(Sorat_Manager.Inst, "TimerHendler"), "TXT_Timer_Counter")).text, out int t) && t >= 11, "betting", 30);
+                s.Do("click 4");
+                s.Do("click 5");
+                s.Do("click BTN_BET");
+                s.UntilShown("Bet successfully placed");
+                s.Do("click BTN_CLOSE");
+                s.Until(() => s.Scene == "Home", "Home");
+                s.Do("wait 0.2");
+                s.Do("click Open_Report");
+                s.UntilShown("Txt_Play: 20");
+                string shown = s.Show();
+                Assert.Contains("Txt_End: 20", shown);
+                Assert.Contains("Txt_Comm: 0.4", shown);
+                Assert.Contains("Txt_NTP: 19.6", shown);
+            }
+        }
+
+        [Fact]
         public void Change_password_checks_its_fields_then_resets_on_the_server()
         {
             using (Session s = new Session())
