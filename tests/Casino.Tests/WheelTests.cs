@@ -170,6 +170,8 @@ namespace Casino.Tests
                 s.Until(() => GS.Inst._userData.TotalChips == 990, "the charge");
                 s.Do("click BTN_CENCEL_BET");
                 s.Until(() => GS.Inst._userData.TotalChips == 1000, "the refund");
+                s.Do("click BTN_BET");
+                s.Until(() => GS.Inst._userData.TotalChips == 990, "the board open again");
             }
         }
     }

@@ -29,5 +29,8 @@ public class Fun_Manager : Wheel_Manager
     {
         PreeLoader.Inst.Show();
         SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_CANCEL_BET_BUTTON());
+        Play_Plus = true;
+        BetPlaced = false;
+        DISABLE_BUTTON_AFTER_10SEC(true);
     }
 }
