@@ -9,24 +9,16 @@ namespace Casino.Tests
     /// <summary>Andar Bahar (scene 11 "UndeBahar"), through the host's scene and the server stand-in.</summary>
     public class AndarBaharTests
     {
-        static Session Join(int round = 14, bool print = true)
-        {
-            Session s = new Session(round, 2, 3);
-            s.Login();
-            GS.Inst.Print_V = print;
-            s.Do("click BtnUnderBahar");
-            s.Until(() => s.Scene == "UndeBahar", "the game scene");
-            s.UntilShown("TxtGameID: GAME ID : ");
-            return s;
-        }
+        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnUnderBahar", "UndeBahar", "TxtGameID: GAME ID : ", round, 2, print); }
 
         static int Timer()
         {
-            int.TryParse(((Text)SceneKit.Get(SceneKit.Get(UB_Manager.Inst, "TimerHendler"), "TXT_Timer_Counter")).text, out int t);
+            int.TryParse(Counter().text, out int t);
             return t;
         }
 
-        static void UntilBetting(Session s) { s.Until(() => UB_Manager.Inst.CLICK_ACTION && Timer() >= 11, "betting", 30); }
+        static Text Counter() { return (Text)SceneKit.Get(SceneKit.Get(UB_Manager.Inst, "TimerHendler"), "TXT_Timer_Counter"); }
+        static void UntilBetting(Session s) { s.UntilBetting(() => UB_Manager.Inst.CLICK_ACTION, Counter); }
         static float Balance() { return float.Parse(UB_Manager.Inst.TxtTotalBalance.text); }
 
         [Fact]

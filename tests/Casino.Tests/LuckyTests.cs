@@ -14,15 +14,7 @@ namespace Casino.Tests
         static MonoBehaviour Manager(int cards) { return cards == 12 ? (MonoBehaviour)Lucky12_Manager.Inst : Lucky16_Manager.Inst; }
         static string Text(int cards, string field) { return ((Text)SceneKit.Get(Manager(cards), field)).text; }
 
-        static Session Join(int cards, int round = 14)
-        {
-            Session s = new Session(round, 1, 3);
-            s.Login();
-            s.Do("click " + Button(cards));
-            s.Until(() => s.Scene == (cards == 12 ? "12LuckyCards" : "16LuckyCards"), "the game scene");
-            s.UntilShown("Txt_DROW_TIME");
-            return s;
-        }
+        static Session Join(int cards, int round = 14) { return Session.Game(Button(cards), cards == 12 ? "12LuckyCards" : "16LuckyCards", "Txt_DROW_TIME", round, 1); }
 
         /// <summary>Waits for a betting timer with more than 10 s left.</summary>
         static void UntilBetting(Session s, int cards)

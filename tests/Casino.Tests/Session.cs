@@ -84,6 +84,24 @@ namespace Casino.Tests
             server.StandardOutput.ReadLine();
         }
 
+        /// <summary>A fresh program logged in and at a game's table, once the table shows its ready text.</summary>
+        public static Session Game(string button, string scene, string ready, int round, int spin, bool print = true)
+        {
+            Session s = new Session(round, spin, 3);
+            s.Login();
+            GS.Inst.Print_V = print;
+            s.Do("click " + button);
+            s.Until(() => s.Scene == scene, "the game scene");
+            s.UntilShown(ready);
+            return s;
+        }
+
+        /// <summary>Waits for a betting timer with more than 10 s left.</summary>
+        public void UntilBetting(Func<bool> open, Func<UnityEngine.UI.Text> counter)
+        {
+            Until(() => open() && int.TryParse(counter().text, out int t) && t >= 11, "betting", 30);
+        }
+
         public void Login(string user = "demo", string password = "demo123")
         {
             Do("type Input_UserName " + user);

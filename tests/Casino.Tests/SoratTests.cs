@@ -9,16 +9,7 @@ namespace Casino.Tests
     /// <summary>Lucky Sorat (scene 13), through the host's scene and the server stand-in.</summary>
     public class SoratTests
     {
-        static Session Join(int round = 14, bool print = true)
-        {
-            Session s = new Session(round, 2, 3);
-            s.Login();
-            GS.Inst.Print_V = print;
-            s.Do("click BtnSorat");
-            s.Until(() => s.Scene == "Sorat", "the game scene");
-            s.UntilShown("TxtGameID: GAME ID : ");
-            return s;
-        }
+        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnSorat", "Sorat", "TxtGameID: GAME ID : ", round, 2, print); }
 
         static int Timer()
         {

@@ -8,16 +8,7 @@ namespace Casino.Tests
     /// <summary>Triple Chance (scene 5 "DoubleChance"), through the host's scene and the server stand-in.</summary>
     public class TripleTests
     {
-        static Session Join(int round = 14, bool print = true)
-        {
-            Session s = new Session(round, 4, 3);
-            s.Login();
-            GS.Inst.Print_V = print;
-            s.Do("click BtnTripleChanse");
-            s.Until(() => s.Scene == "DoubleChance", "the game scene");
-            s.UntilShown("TxtGameID: Game Id");
-            return s;
-        }
+        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnTripleChanse", "DoubleChance", "TxtGameID: Game Id", round, 4, print); }
 
         static void UntilBetting(Session s)
         {

@@ -16,15 +16,7 @@ namespace Casino.Tests
 
         static Wheel_Manager M { get { return Wheel_Manager.Current; } }
 
-        static Session Join(string button, string scene, int round = 14)
-        {
-            Session s = new Session(round, 2, 3);
-            s.Login();
-            s.Do("click " + button);
-            s.Until(() => s.Scene == scene, "the game scene");
-            s.UntilShown("TxtGameID: GAME ID : ");
-            return s;
-        }
+        static Session Join(string button, string scene, int round = 14) { return Session.Game(button, scene, "TxtGameID: GAME ID : ", round, 2); }
 
         static void UntilBetting(Session s)
         {
