@@ -56,6 +56,11 @@ namespace Casino.Tests
                 s.Do("click BTN_BET");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
                 s.Until(() => GS.Inst._userData.TotalChips == 950, "the charge");
+                if (scene == "Roulate_00")
+                {
+                    Assert.Equal(50, M.Last_Total_PlayAmount);
+                    Assert.Contains("total_bet_amount: 50", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                }
                 s.Until(() => !M.CLICK_ACTION, "the round to close", 20);
                 UntilBetting(s);
                 s.Do("click BTN_REPET");
@@ -148,6 +153,27 @@ namespace Casino.Tests
                 s.Do("wait 0.2");
                 s.Do("click " + button);
                 Assert.Contains("MSG: GAME BLOCK | This game is blocked.!", s.Show());
+            }
+        }
+
+        [Fact]
+        public void Spin_to_win_chips_grow_on_hover_and_a_refused_bet_shows_the_server_message()
+        {
+            using (Session s = Join("BtnSpintoWin", "SpinToWin", 25))
+            {
+                GameObject chip = Engine.AllObjects().First(g => g.name == "50" && g.transform.parent.name == "Chips");
+                Assert.Equal(1f, chip.transform.localScale.x);
+                s.Do("hover Chips/50");
+                s.Do("wait 0.3");
+                Assert.Equal(1.2f, chip.transform.localScale.x, 3);
+                UntilBetting(s);
+                s.Do("click Chips/50");
+                Assert.Equal(50, M.Selected_Bet_Amount);
+                s.Do("click Board/6");
+                s.Admin("wallet demo 0");
+                s.Until(() => GS.Inst._userData.TotalChips == 0, "the emptied wallet");
+                s.Do("click BTN_BET");
+                s.UntilShown("MSG: PLACE BET ERROR | Insufficient balance please top up your wallet.");
             }
         }
 
