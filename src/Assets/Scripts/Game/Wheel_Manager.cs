@@ -188,18 +188,13 @@ public abstract class Wheel_Manager : MonoBehaviour
     private void Time_Count()
     {
         GameMainTimer--;
-        TXT_Timer_Counter.text = Mathf_Max(GameMainTimer).ToString();
+        TXT_Timer_Counter.text = System.Math.Max(GameMainTimer, 0).ToString();
         if (GameMainTimer == 10 && !GS.Inst.Print_V && GS.Inst.Last_10Sec_Bet)
             BET_SEND();
         if (GameMainTimer <= 10)
             DISABLE_BUTTON_AFTER_10SEC(false);
         if (GameMainTimer <= 0)
             CancelInvoke("Time_Count");
-    }
-
-    static int Mathf_Max(int value)
-    {
-        return value < 0 ? 0 : value;
     }
 
     public void START_SPIN(JSONObject data)
