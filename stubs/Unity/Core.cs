@@ -56,7 +56,6 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public Vector3(float x, float y) : this(x, y, 0) { }
         public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
         public static Vector3 one { get { return new Vector3(1, 1, 1); } }
         public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
@@ -117,7 +116,6 @@ namespace UnityEngine
     {
         static readonly System.Random rnd = new System.Random();
         public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
     }
 
     public enum KeyCode { Mouse0 = 323, Mouse1 = 324 }
@@ -297,5 +295,4 @@ public class iTween
             if (k >= 1f) tweens.Remove(t);
         }
     }
-    internal static void Clear() { tweens.Clear(); }
 }

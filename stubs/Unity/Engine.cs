@@ -160,7 +160,6 @@ namespace UnityEngine
         internal static List<Object> pendingDestroy = new List<Object>();
         internal static Dictionary<IEnumerator, float> waits = new Dictionary<IEnumerator, float>();
         public static bool QuitRequested;
-        public static int FrameCount;
 
         /// <summary>Clears every object, for a fresh start of the program.</summary>
         public static void Reset()
@@ -304,7 +303,6 @@ namespace UnityEngine
         public static void Tick()
         {
             Time.Advance();
-            FrameCount++;
             List<MonoBehaviour> live = new List<MonoBehaviour>();
             foreach (GameObject g in AllObjects().ToList())
                 if (g.activeInHierarchy)

@@ -10,7 +10,7 @@ namespace UnityEngine.SceneManagement
         public int buildIndex;
     }
 
-    public class AsyncOperation { public bool isDone; }
+    public class AsyncOperation { }
 
     public static class SceneManager
     {
