@@ -9,7 +9,7 @@ namespace Casino.Tests
     /// <summary>Andar Bahar (scene 11 "UndeBahar"), through the host's scene and the server stand-in.</summary>
     public class AndarBaharTests
     {
-        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnUnderBahar", "UndeBahar", "TxtGameID: GAME ID : ", round, 2, print); }
+        static Session Join(int round = 14, bool print = true, int spin = 2) { return Session.Game("BtnUnderBahar", "UndeBahar", "TxtGameID: GAME ID : ", round, spin, print); }
 
         static int Timer()
         {
@@ -110,7 +110,8 @@ namespace Casino.Tests
         [Fact]
         public void A_round_deals_the_cards_and_pays_the_winning_side()
         {
-            using (Session s = Join())
+            // The spin outlasts the deal: 2 s of centre card, then up to 51 cards at 0.1 s.
+            using (Session s = Join(14, true, 8))
             {
                 UntilBetting(s);
                 s.Do("click Bahar");
