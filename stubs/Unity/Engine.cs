@@ -310,6 +310,7 @@ namespace UnityEngine
                         if (c is MonoBehaviour mb && mb.awoken && mb.enabled) live.Add(mb);
             foreach (MonoBehaviour mb in live)
                 if (!mb.started && !mb.destroyed && mb.go.activeInHierarchy) { mb.started = true; Send(mb, "Start"); }
+            iTween.Run();
             foreach (MonoBehaviour mb in live)
                 if (mb.started && !mb.destroyed && mb.enabled && mb.go.activeInHierarchy) Send(mb, "Update");
             foreach (GameObject g in AllObjects().ToList())
@@ -318,7 +319,6 @@ namespace UnityEngine
             foreach (MonoBehaviour mb in live)
                 if (!mb.destroyed && mb.go.activeInHierarchy)
                     foreach (IEnumerator e in mb.coroutines.ToList()) if (mb.coroutines.Contains(e)) Step(mb, e);
-            iTween.Run();
             Input.EndFrame();
             foreach (Object o in pendingDestroy.ToList()) DestroyNow(o);
             pendingDestroy.Clear();
