@@ -9,7 +9,7 @@ namespace Casino.Tests
     /// <summary>Lucky Sorat (scene 13), through the host's scene and the server stand-in.</summary>
     public class SoratTests
     {
-        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnSorat", "Sorat", "TxtGameID: GAME ID : ", round, 2, print); }
+        static Session Join(int round = 14, bool print = true) { return Session.Game("BtnSorat", "Sorat", "TxtGameID: GAME ID : ", round, 4, print); }
 
         static int Timer()
         {
