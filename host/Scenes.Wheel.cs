@@ -64,19 +64,26 @@ namespace CasinoHost
             GameObject chips = Obj("Chips", root.transform);
             foreach (int v in new[] { 5, 10, 50, 100, 500 }) Set(Obj(v.ToString(), chips.transform, typeof(Image), typeof(Button), typeof(Spintowin_Betselection)).GetComponent<Spintowin_Betselection>(), "MyValue", v);
             Spintowin_History hist = Add<Spintowin_History>("History", root.transform);
-            hist.WIn_History_List = new List<GameObject>();
+            hist.WIn_History_List = NumberHistCards<Spintowin_histCard>(hist.transform);
+            WireTable(root, m);
+        }
+
+        /// <summary>Ten history slots of Fun_HistCard's shape: child 0 the number text, child 1 the X image (Spin to Win adds a time text).</summary>
+        static List<GameObject> NumberHistCards<T>(Transform parent) where T : Fun_HistCard
+        {
+            List<GameObject> slots = new List<GameObject>();
             for (int i = 0; i < 10; i++)
             {
-                GameObject slot = Obj("Hist" + i, hist.transform, typeof(Image), typeof(Spintowin_histCard));
-                Spintowin_histCard card = slot.GetComponent<Spintowin_histCard>();
+                GameObject slot = Obj("Hist" + i, parent, typeof(Image), typeof(T));
+                T card = slot.GetComponent<T>();
                 card.TxtCard_No = Txt("Number", slot.transform);
                 Add<Image>("X", slot.transform).transform.localScale = Vector3.zero;
-                card.TxtTime = Txt("Time", slot.transform);
+                if (card is Spintowin_histCard spin) spin.TxtTime = Txt("Time", slot.transform);
                 card.MyBG = slot.GetComponent<Image>();
                 Set(card, "MyXImage", slot.transform.GetChild(1).GetComponent<Image>());
-                hist.WIn_History_List.Add(slot);
+                slots.Add(slot);
             }
-            WireTable(root, m);
+            return slots;
         }
 
         static void FunTarget()
@@ -87,17 +94,7 @@ namespace CasinoHost
             Obj("EventSystem", root.transform, typeof(Fun_EventSystem));
             Add<Luky12_Congratulation>("Congratulation", root.transform).transform.localScale = Vector3.zero;
             Fun_History hist = Add<Fun_History>("History", root.transform);
-            hist.WIn_History_List = new List<GameObject>();
-            for (int i = 0; i < 10; i++)
-            {
-                GameObject slot = Obj("Hist" + i, hist.transform, typeof(Image), typeof(Fun_HistCard));
-                Fun_HistCard card = slot.GetComponent<Fun_HistCard>();
-                card.TxtCard_No = Txt("Number", slot.transform);
-                Add<Image>("X", slot.transform).transform.localScale = Vector3.zero;
-                card.MyBG = slot.GetComponent<Image>();
-                Set(card, "MyXImage", slot.transform.GetChild(1).GetComponent<Image>());
-                hist.WIn_History_List.Add(slot);
-            }
+            hist.WIn_History_List = NumberHistCards<Fun_HistCard>(hist.transform);
             WireTable(root, m);
             Btn("BTN_CENCEL_BET", root.transform, m.CLICK_CENCEL_BET);
         }
