@@ -164,14 +164,7 @@ namespace Casino.Tests
             {
                 s.Admin("wallet demo 640");
                 s.Until(() => Balance() == 640f, "the wallet push");
-                s.Do("click BTN_CLOSE");
-                s.Until(() => s.Scene == "Home", "Home");
-                s.Do("wait 0.2");
-                s.Do("click BtnUnderBahar");
-                s.Until(() => s.Scene == "UndeBahar", "the game again");
-                s.UntilShown("TxtGameID: GAME ID : ");
-                s.Admin("block andar_bahar");
-                s.Until(() => s.Scene == "Home", "the block closing the game");
+                s.CloseReopenAndBlock("BTN_CLOSE", "BtnUnderBahar", "UndeBahar", "TxtGameID: GAME ID : ", "andar_bahar");
             }
         }
     }

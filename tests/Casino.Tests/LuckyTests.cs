@@ -202,14 +202,8 @@ namespace Casino.Tests
             {
                 s.Admin("wallet demo 640");
                 s.UntilShown("TxtTotalBalance: 640");
-                s.Do("click BTN_CLOSE");
-                s.Until(() => s.Scene == "Home", "Home");
-                s.Do("wait 0.2");
-                s.Do("click " + Button(cards));
-                s.Until(() => s.Scene != "Home", "the game again");
-                s.UntilShown("Txt_DROW_TIME");
-                s.Admin("block " + (cards == 12 ? "lucky_cards_12" : "lucky_cards_16"));
-                s.Until(() => s.Scene == "Home", "the block closing the game");
+                s.CloseReopenAndBlock("BTN_CLOSE", Button(cards), cards == 12 ? "12LuckyCards" : "16LuckyCards", "Txt_DROW_TIME",
+                    cards == 12 ? "lucky_cards_12" : "lucky_cards_16");
             }
         }
     }

@@ -84,6 +84,19 @@ namespace Casino.Tests
             server.StandardOutput.ReadLine();
         }
 
+        /// <summary>Leaves the table by its close button, opens it again from Home, then a server block of the game sends it Home.</summary>
+        public void CloseReopenAndBlock(string close, string button, string scene, string ready, string game)
+        {
+            Do("click " + close);
+            Until(() => Scene == "Home", "Home");
+            Do("wait 0.2");
+            Do("click " + button);
+            Until(() => Scene == scene, "the game again");
+            UntilShown(ready);
+            Admin("block " + game);
+            Until(() => Scene == "Home", "the block closing the game");
+        }
+
         /// <summary>A fresh program logged in and at a game's table, once the table shows its ready text.</summary>
         public static Session Game(string button, string scene, string ready, int round, int spin, bool print = true)
         {

@@ -157,14 +157,7 @@ namespace Casino.Tests
             {
                 s.Admin("wallet demo 640");
                 s.Until(() => Balance() == 640f, "the wallet push");
-                s.Do("click BTN_CLOSE");
-                s.Until(() => s.Scene == "Home", "Home");
-                s.Do("wait 0.2");
-                s.Do("click BtnSorat");
-                s.Until(() => s.Scene == "Sorat", "the game again");
-                s.UntilShown("TxtGameID: GAME ID : ");
-                s.Admin("block lucky_sorat");
-                s.Until(() => s.Scene == "Home", "the block closing the game");
+                s.CloseReopenAndBlock("BTN_CLOSE", "BtnSorat", "Sorat", "TxtGameID: GAME ID : ", "lucky_sorat");
             }
         }
     }

@@ -177,14 +177,7 @@ namespace Casino.Tests
             {
                 s.Admin("wallet demo 640");
                 s.Until(() => Balance() == 640f, "the wallet push");
-                s.Do("click BtnLobby");
-                s.Until(() => s.Scene == "Home", "Home");
-                s.Do("wait 0.2");
-                s.Do("click BtnTripleChanse");
-                s.Until(() => s.Scene == "DoubleChance", "the game again");
-                s.UntilShown("TxtGameID: Game Id");
-                s.Admin("block triple_chance");
-                s.Until(() => s.Scene == "Home", "the block closing the game");
+                s.CloseReopenAndBlock("BtnLobby", "BtnTripleChanse", "DoubleChance", "TxtGameID: Game Id", "triple_chance");
             }
         }
     }
