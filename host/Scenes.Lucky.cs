@@ -177,7 +177,8 @@ namespace CasinoHost
             return g;
         }
 
-        /// <summary>The info panel (history, report, result tabs) at scale 0, with its row prefabs and the objects it finds by name.</summary>
+        /// <summary>The info panel (history, report, result tabs) at scale 0, with its row prefabs and the objects it finds by name;
+        /// its buttons hidden until the tab code shows them, but the reprint button, shown until the tab code hides it.</summary>
         static Component InfoPanel(Transform parent, Type info, Type histRow, Type reportRow, Type resultRow)
         {
             GameObject p = Obj("GameInfo", parent, info);
@@ -202,7 +203,7 @@ namespace CasinoHost
                 if (!Has(c, b[0])) continue;
                 Button btn = Btn(b[0], p.transform);
                 OnClick(btn, mb, b[1]);
-                btn.transform.localScale = Vector3.zero;
+                if (b[0] != "BTN_REPRINT") btn.transform.localScale = Vector3.zero;
                 Set(c, b[0], btn.gameObject);
             }
             return c;

@@ -49,7 +49,9 @@ namespace CasinoHost
             Obj("SoundManager", root.transform, typeof(Sorat_SoundManager));
             Obj("EventSystem", root.transform, typeof(Sorat_EventSystem));
             Obj("ScenTicket", root.transform, typeof(Sorat_ScenTicket));
-            Obj("WinValueBox", root.transform);
+            GameObject winBox = Obj("WinValueBox", root.transform);
+            winBox.transform.localScale = Vector3.zero;
+            Set(m, "Txt_CenterSpin_Number", Txt("Txt_CenterSpin_Number", winBox.transform));
             m.TxtPlayChips = Txt("TxtPlayChips", root.transform, "0");
 
             GameObject board = Obj("Board", root.transform);
@@ -77,6 +79,7 @@ namespace CasinoHost
             Set(m, "Spinner", spinner);
             GameObject x = Obj("SpinX_Value_OBJ", root.transform);
             Add<Image>("XValue", x.transform);
+            x.transform.localScale = Vector3.zero;
             Set(m, "SpinX_Value_OBJ", x);
 
             Sorat_History hist = Add<Sorat_History>("History", root.transform);

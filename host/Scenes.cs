@@ -63,6 +63,8 @@ namespace CasinoHost
             cal._calendarPanel = Obj("_calendarPanel", cal.transform);
             cal._yearNumText = Txt("_yearNumText", cal._calendarPanel.transform);
             cal._monthNumText = Txt("_monthNumText", cal._calendarPanel.transform);
+            Btn("MonthPrev", cal._calendarPanel.transform, cal.MonthPrev);
+            Btn("MonthNext", cal._calendarPanel.transform, cal.MonthNext);
             cal._dateItems = new List<Text>();
             for (int i = 0; i < 42; i++)
             {

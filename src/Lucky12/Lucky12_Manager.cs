@@ -611,10 +611,6 @@ public class Lucky12_Manager : MonoBehaviour
             PlayerPrefs.SetString("lastWining12card", WinCard);
 
             Last_BETBOX_LIST.Clear();
-
-            BTN_REPET.interactable = true;
-            Play_Plus = false;
-
             for (int a = 0; a < AllBox_LIST.Count; a++)
             {
                 if (AllBox_LIST[a].Txt_MyBet.text != "" && AllBox_LIST[a].BoxType != "Row" && AllBox_LIST[a].BoxType != "Column")
@@ -631,6 +627,10 @@ public class Lucky12_Manager : MonoBehaviour
                 BetPlaced = true;
                 DISABLE_BUTTON_AFTER_10SEC(false);
             }
+
+            BTN_REPET.interactable = true;
+            Play_Plus = false;
+
         }
 
     }

@@ -36,7 +36,7 @@ module.exports = function (server) {
     }
     function timer() {
       g.phase = 'timer'; g.bets = new Map(); g.endsAt = Date.now() + ROUND() * 1000;
-      emit(ev.timer, Object.assign({ timer: ROUND(), game_id: g.gameId }, cfg.timerData ? cfg.timerData(g) : {}));
+      emit(ev.timer, { timer: ROUND(), game_id: g.gameId });
       setTimeout(spin, ROUND() * 1000);
     }
     function spin() {
@@ -50,7 +50,7 @@ module.exports = function (server) {
       g.history.push(cfg.entry(g.last, g.reward, now));
       g.history = g.history.slice(-10);
       g.endsAt = Date.now() + NEXT() * 1000;
-      emit(ev.winner, Object.assign({ next_deal_time: clock(new Date(Date.now() + (NEXT() + ROUND()) * 1000)), last_win_cards: hist(), win_card: g.last.card }, cfg.winnerData ? cfg.winnerData(g) : {}));
+      emit(ev.winner, { next_deal_time: clock(new Date(Date.now() + (NEXT() + ROUND()) * 1000)), last_win_cards: hist(), win_card: g.last.card });
       for (const [user, ticket] of g.bets) {
         let win = 0;
         for (const [key, stake] of Object.entries(ticket.bets)) win += cfg.payout(key, stake, g.last);
@@ -98,7 +98,7 @@ module.exports = function (server) {
         game_id: g.gameId, win_card: g.last.card, reward: g.reward, total_wallet: user.chips, user_total_bet: ticket ? ticket.total_bet_amount : 0,
         win: 0, next_deal_time: nextDeal(), last_win_cards: hist(), timer: remaining(),
         bet_config: { min: { in: 5, out: 10 }, max: { in: 5000, out: 50000 } }
-      }, cfg.infoData ? cfg.infoData(g, user) : {}));
+      }, cfg.infoData ? cfg.infoData(g) : {}));
     };
     function place(socket, user, bets, ac, en) {
       const total = Object.values(bets).reduce((a, b) => a + b, 0);
@@ -117,7 +117,7 @@ module.exports = function (server) {
       }
       for (const [k, v] of Object.entries(bets)) ticket.bets[k] = (ticket.bets[k] || 0) + v;
       ticket.total_bet_amount += total;
-      send(socket, en, Object.assign(row(ticket), { total_bet_amount: total }));
+      send(socket, en, row(ticket));
       pushTo(user, 'UPDATED_WALLET', { chips: user.chips });
     }
     handlers[ev.bet] = (socket, data, user, envelope) =>
@@ -242,10 +242,10 @@ module.exports = function (server) {
     entry: (r, x, when) => r.card + '|' + x + '|' + clock(when),
     bets: cardDetails,
     payout: (k, stake, r) => (k === r.side ? stake * 2 : 0),
-    spinData: g => ({ deal_card: g.last.deal, win_side: g.last.side }),
+    spinData: g => ({ deal_card: g.last.deal }),
     infoData: g => ({ win_info: { under_cards: (g.last.deal || []).filter((c, i) => i % 2 === 0).join(','), bahar_cards: (g.last.deal || []).filter((c, i) => i % 2 === 1).join(',') } })
   });
 
   function leave(socket) { for (const g of all) g.players.delete(socket); }
-  return { handlers, leave, game, cardDetails, pick, clock };
+  return { handlers, leave };
 };

@@ -70,7 +70,7 @@ const handlers = {
   GET_REPORTS(socket, data, user) { send(socket, 'GET_REPORTS', { game_lists: [report(user, data)] }); }
 };
 
-const games = require('./games')({ send, pushTo, sessions, state, users, report, round2 });
+const games = require('./games')({ send, pushTo, report });
 Object.assign(handlers, games.handlers);
 
 io.on('connection', socket => {

@@ -1,4 +1,3 @@
-using System.IO;
 using CasinoHost;
 using UnityEngine;
 using UnityEngine.UI;
@@ -52,6 +51,7 @@ namespace Casino.Tests
                 Assert.Contains("Bahar/BetBox/Txt_MyBet: 20", s.Show());
                 s.Do("click BTN_CLEAR");
                 Assert.Equal(1000f, Balance());
+                Assert.Equal("0", UB_Manager.Inst.TxtPlayChips.text);
                 s.Do("click Chip500");
                 s.Do("click Andar");
                 s.Do("click Andar");
@@ -67,6 +67,7 @@ namespace Casino.Tests
                 s.Until(() => Timer() < 11, "the round to end", 25);
                 UntilBetting(s);
                 Assert.DoesNotContain("Andar/BetBox", s.Show());
+                Assert.Equal((float)GS.Inst._userData.TotalChips, Balance());
                 s.Do("click BTN_REPET");
                 Assert.Contains("Andar/BetBox/Txt_MyBet: 5", s.Show());
             }
@@ -87,15 +88,19 @@ namespace Casino.Tests
         }
 
         [Fact]
-        public void The_board_cancels_a_bet_placed_from_another_terminal()
+        public void The_board_cancels_a_sent_bet_and_one_placed_from_another_terminal()
         {
-            using (Session s = Join(20))
+            using (Session s = Join(25))
             {
                 UntilBetting(s);
                 s.Do("click Bahar");
                 s.Do("click BTN_BET");
                 s.Until(() => GS.Inst._userData.TotalChips == 990, "the charge");
-                Assert.False(UB_Manager.Inst.BTN_CENCEL_BET.interactable);
+                s.Do("click BTN_CENCEL_BET");
+                s.Until(() => GS.Inst._userData.TotalChips == 1000, "the refund");
+                Assert.True(UB_Manager.Inst.CLICK_ACTION);
+                s.Do("click BTN_BET");
+                s.Until(() => GS.Inst._userData.TotalChips == 990, "the charge again");
                 s.Do("click BTN_CLOSE");
                 s.Until(() => s.Scene == "Home", "Home");
                 PlayerPrefs.DeleteKey("lastChipsUB_data");
@@ -120,11 +125,17 @@ namespace Casino.Tests
                 s.Until(() => UB_Girl_Start.Inst.Andar_Cards.childCount > 0, "the deal", 25);
                 JSONObject deal = UB_Manager.Inst.ThrowCardJsonList;
                 s.Until(() => UB_Girl_Start.Inst.Andar_Cards.childCount + UB_Girl_Start.Inst.Bahar_Cards.childCount == deal.Count, "every card dealt");
-                bool baharWins = deal.Count % 2 == 0;
-                if (baharWins)
+                if (deal.Count % 2 == 0)
                 {
                     s.Until(() => GameObject.Find("Congratulation").transform.localScale.x == 1, "the congratulation");
-                    Assert.Equal((20 * int.Parse(UB_Manager.Inst.X_Value)).ToString(), UB_Manager.Inst.TxtTotalWin.text);
+                    Assert.Equal(s.Got("ANDAR_BAHAR_WIN", "win_amount"), UB_Manager.Inst.TxtTotalWin.text);
+                }
+                else
+                {
+                    s.Until(() => s.Count("ANDAR_BAHAR_LOSS") == 1, "the loss");
+                    Assert.Equal(0, s.Count("ANDAR_BAHAR_WIN"));
+                    Assert.Equal(0f, GameObject.Find("Congratulation").transform.localScale.x);
+                    Assert.Equal(990, GS.Inst._userData.TotalChips);
                 }
                 s.Until(() => UB_Girl_Start.Inst.Andar_Cards.childCount == 0, "the next round clearing the cards", 20);
             }
@@ -141,8 +152,11 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
+                s.Do("wait 0.2");
+                s.Printed();
+                s.Do("click PFB_GAME_HIST(Clone)");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: 10", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("total_bet_amount: 10", s.Printed());
                 s.Do("click BTN_CLAIM");
                 s.UntilShown("MSG: TICKET CLAIM ERROR | No winning ticket to claim.");
                 s.Do("click MSG_OK");
@@ -151,7 +165,7 @@ namespace Casino.Tests
                 s.Do("click CLICK_GAME_REPORT");
                 s.UntilShown("TxtName: demo");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("REPORT", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("REPORT", s.Printed());
                 s.Do("click CLOSE_INFO_SCREEN");
                 s.Until(() => !s.Show().Contains("TxtName"), "the panel closed");
             }

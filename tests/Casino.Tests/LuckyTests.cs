@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using CasinoHost;
 using UnityEngine;
@@ -13,6 +12,8 @@ namespace Casino.Tests
         static string Button(int cards) { return cards == 12 ? "BtnLuckyCard_12" : "BtnLuckyCard_16"; }
         static MonoBehaviour Manager(int cards) { return cards == 12 ? (MonoBehaviour)Lucky12_Manager.Inst : Lucky16_Manager.Inst; }
         static string Text(int cards, string field) { return ((Text)SceneKit.Get(Manager(cards), field)).text; }
+
+        static string Requests(int cards) { return cards == 12 ? "LUCKY_CARD_12_" : "LUCKY_CARD_"; }
 
         static Session Join(int cards, int round = 14) { return Session.Game(Button(cards), cards == 12 ? "12LuckyCards" : "16LuckyCards", "Txt_DROW_TIME", round, 1); }
 
@@ -71,6 +72,9 @@ namespace Casino.Tests
                 s.Do("click l-13");
                 s.Do("click BTN_BET");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
+                s.Do("click c-12");
+                Assert.Equal("10", Text(cards, "TxtPlayChips"));
+                s.Do("click BTN_CLEAR");
                 s.Do("click BTN_REPET");
                 Assert.Contains("l-13/BetBox/Txt_MyBet: 10", s.Show());
             }
@@ -86,8 +90,7 @@ namespace Casino.Tests
                 s.Do("click k-13");
                 s.Do("click BTN_BET");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
-                string ticket = File.ReadAllText(PrintingManager.Instance.LastPrintedFile);
-                Assert.Contains("total_bet_amount: 100", ticket);
+                Assert.Contains("total_bet_amount: 100", s.Printed());
                 s.UntilShown("TxtTotalBalance: 900");
             }
         }
@@ -103,7 +106,7 @@ namespace Casino.Tests
                 s.Do("click 10");
                 s.Do("click c-11");
                 s.UntilShown("TxtAdminText: Bet successfully placed", 20);
-                Assert.Null(PrintingManager.Instance.LastPrintedFile);
+                Assert.Null(s.Printed());
                 Assert.False((bool)SceneKit.Get(Manager(cards), "CLICK_ACTION"));
             }
         }
@@ -121,10 +124,15 @@ namespace Casino.Tests
                 s.Until(() => GameObject.Find("XANIM") != null, "the spin", 20);
                 s.Until(() => GameObject.Find("Congratulation").transform.localScale.x == 1, "the congratulation", 20);
                 string won = ((Text)SceneKit.Get(Luky12_Congratulation.Inst, "TXT_WON_AMOUNT")).text;
-                string reward = (string)SceneKit.Get(Manager(cards), "X_Value");
-                Assert.Equal((10 * (cards == 12 ? 11 : 14) * int.Parse(reward)).ToString(), won);
+                Assert.Equal(s.Got(Requests(cards) + "WIN", "win_amount"), won);
                 Assert.Contains("TxtWinChips: WIN : ₹" + won, s.Show());
                 s.Until(() => GameObject.Find("Congratulation").transform.localScale.x == 0, "the next timer closing it", 20);
+                UntilBetting(s, cards);
+                s.Do("click c-11");
+                int wallets = s.Count("UPDATED_WALLET");
+                s.Do("click BTN_BET");
+                s.Until(() => s.Count("UPDATED_WALLET") > wallets, "the next bet's wallet");
+                Assert.Contains("TxtWinChips: WIN : ₹0", s.Show());
             }
         }
 
@@ -141,8 +149,11 @@ namespace Casino.Tests
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
                 Assert.Contains("Txt_Played: 10", s.Show());
+                s.Do("wait 0.2");
+                s.Printed();
+                s.Do("click PFB_GAME_HIST(Clone)");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: 10", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("total_bet_amount: 10", s.Printed());
                 s.Do("click BTN_CENCEL");
                 s.UntilShown("Txt_Status: Canceled");
                 s.UntilShown("TxtTotalBalance: 1000");
@@ -152,16 +163,21 @@ namespace Casino.Tests
                 s.Do("click CLICK_GAME_REPORT");
                 s.UntilShown("TxtName: demo");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("REPORT", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("REPORT", s.Printed());
                 s.Do("click CLICK_GAME_RESULT");
                 s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
-                s.Do("click CLICK_FROM_CALANDR");
-                s.Do("call CalendarController.OnDateItemClick 1");
                 s.Do("click CLICK_GAME_HISTORY");
-                s.Do("click CLICL_VIEW");
                 s.UntilShown("Txt_Status: Canceled");
+                foreach (string field in new[] { "CLICK_FROM_CALANDR", "CLICK_TO_CALANDER" })
+                {
+                    s.Do("click " + field);
+                    s.Do("click MonthPrev");
+                    s.Do("call CalendarController.OnDateItemClick 1");
+                }
+                s.Do("click CLICL_VIEW");
+                s.Until(() => !s.Show().Contains("Txt_Status"), "last month's history, without this ticket");
                 s.Do("click CLOSE_INFO_SCREEN");
-                s.Until(() => !s.Show().Contains("Txt_Status"), "the panel closed");
+                s.Until(() => GameObject.Find("GameInfo").transform.localScale.x == 0, "the panel closed");
             }
         }
 

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -17,6 +19,7 @@ namespace Casino.Tests
     public sealed class Session : IDisposable
     {
         readonly Process server;
+        readonly List<JSONObject> received = new List<JSONObject>();
         public readonly string DataDir;
 
         public Session(int roundSeconds = 6, int spinSeconds = 1, int nextSeconds = 1)
@@ -38,6 +41,7 @@ namespace Casino.Tests
             DataDir = Path.Combine(Path.GetTempPath(), "casino-test-" + Guid.NewGuid().ToString("N"));
             Environment.SetEnvironmentVariable("CASINO_DATA", DataDir);
             Environment.SetEnvironmentVariable("CASINO_QUIET", "1");
+            SocketHandler.OnSocketResponse += Receive;
             Host.Boot("http://127.0.0.1:" + port);
             Until(() => Scene == "Login", "the Login scene");
         }
@@ -53,12 +57,33 @@ namespace Casino.Tests
 
         public string Scene { get { return SceneManager.GetActiveScene().name; } }
 
-        /// <summary>Runs a typed command; a command that fails to run fails the test.</summary>
-        public string Do(string command)
+        void Receive(JSONObject envelope) { received.Add(envelope); }
+
+        /// <summary>How many envelopes of that name the client got from the server.</summary>
+        public int Count(string en) { return received.Count(x => x.GetField("en").ToString().Trim('"') == en); }
+
+        /// <summary>A data field of the last envelope of that name the client got from the server (null if none came).</summary>
+        public string Got(string en, string field)
         {
-            string output = Host.Run(command);
-            Assert.DoesNotContain("Exception", output);
-            return output;
+            JSONObject e = received.LastOrDefault(x => x.GetField("en").ToString().Trim('"') == en);
+            return e == null ? null : e.GetField("data").GetField(field).ToString().Trim('"');
+        }
+
+        /// <summary>Runs a typed command; it must answer as expected: by default nothing, so a refused or failed command fails the test.</summary>
+        public void Do(string command, string answer = "")
+        {
+            Assert.Equal(answer, Host.Run(command).Trim());
+        }
+
+        /// <summary>The text of the newest file printed since the last call (null if none); the print folder is emptied.</summary>
+        public string Printed()
+        {
+            DirectoryInfo folder = new DirectoryInfo(Path.Combine(DataDir, "print"));
+            if (!folder.Exists) return null;
+            FileInfo newest = folder.GetFiles().OrderBy(f => f.LastWriteTimeUtc).LastOrDefault();
+            string text = newest == null ? null : File.ReadAllText(newest.FullName);
+            folder.Delete(true);
+            return text;
         }
 
         public string Show() { return Host.Show(); }
@@ -126,6 +151,7 @@ namespace Casino.Tests
 
         public void Dispose()
         {
+            SocketHandler.OnSocketResponse -= Receive;
             Engine.Reset();
             try { server.Kill(); } catch (InvalidOperationException) { }
             server.Dispose();

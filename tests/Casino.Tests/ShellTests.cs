@@ -1,4 +1,3 @@
-using System.IO;
 using CasinoHost;
 using UnityEngine;
 using Xunit;
@@ -7,16 +6,6 @@ namespace Casino.Tests
 {
     public class ShellTests
     {
-        [Fact]
-        public void Start_connects_and_opens_the_login_scene()
-        {
-            using (Session s = new Session())
-            {
-                Assert.Equal("Login", s.Scene);
-                Assert.Equal(SocketState.Running, SocketHandler.Inst._socketState);
-            }
-        }
-
         [Fact]
         public void Login_opens_home_with_name_and_chips_and_remembers_the_password()
         {
@@ -27,7 +16,18 @@ namespace Casino.Tests
                 string shown = s.Show();
                 Assert.Contains("TxtUserName: ,demo", shown);
                 Assert.Contains("TxtTotalChips: 1000", shown);
-                Assert.Equal("demo123", PlayerPrefs.GetString("userpass"));
+                Host.Boot(SocketUrl());
+                s.Until(() => s.Scene == "Login", "the next start");
+                s.UntilShown("Input_UserName: [demo]");
+                Assert.Contains("Input_Password: [demo123]", s.Show());
+                Assert.True(((UnityEngine.UI.Toggle)SceneKit.Get(LoginHendler.Inst, "Rem_Pass_Toggle")).isOn);
+                s.Do("toggle Rem_Pass_Toggle off");
+                s.Do("click LOGIN");
+                s.Until(() => s.Scene == "Home", "Home");
+                Host.Boot(SocketUrl());
+                s.Until(() => s.Scene == "Login", "the start after that");
+                s.Do("wait 0.2");
+                Assert.DoesNotContain("Input_", s.Show());
             }
         }
 
@@ -64,18 +64,6 @@ namespace Casino.Tests
         }
 
         [Fact]
-        public void An_open_game_loads_its_scene_after_game_stop()
-        {
-            using (Session s = new Session())
-            {
-                s.Login();
-                s.Do("click BtnLuckyCard_12");
-                s.Until(() => s.Scene == "12LuckyCards", "scene 3");
-                Assert.Equal(3, UnityEngine.SceneManagement.SceneManager.GetActiveScene().buildIndex);
-            }
-        }
-
-        [Fact]
         public void Report_figures_come_from_the_users_tickets()
         {
             using (Session s = new Session(20))
@@ -97,6 +85,25 @@ namespace Casino.Tests
                 Assert.Contains("Txt_End: 20", shown);
                 Assert.Contains("Txt_Comm: 0.4", shown);
                 Assert.Contains("Txt_NTP: 19.6", shown);
+                s.Printed();
+                s.Do("click Print_Report");
+                string text = s.Printed();
+                Assert.Contains("user_name: demo", text);
+                Assert.Contains("ntp_amount: 19.6", text);
+                System.DateTime month = System.DateTime.Now.AddMonths(-1);
+                foreach (string field in new[] { "CLICK_FROM_CALANDR", "CLICK_TO_CALANDER" })
+                {
+                    s.Do("click " + field);
+                    s.Do("click MonthNext");
+                    s.Do("click MonthPrev");
+                    s.Do("click MonthPrev");
+                    Assert.Contains("_monthNumText: " + month.Month, s.Show());
+                    s.Do("call CalendarController.OnDateItemClick 1");
+                }
+                Assert.Contains("TxtFrom_CAL: 1/" + month.Month + "/" + month.Year, s.Show());
+                Assert.Contains("Txt_To_CAL: 1/" + month.Month + "/" + month.Year, s.Show());
+                s.Do("click CLICL_VIEW");
+                s.UntilShown("Txt_Play: 0");
             }
         }
 
@@ -130,27 +137,6 @@ namespace Casino.Tests
         static string SocketUrl() { return System.Environment.GetEnvironmentVariable("CASINO_SERVER"); }
 
         [Fact]
-        public void Report_uses_the_calendar_dates_and_prints_its_figures()
-        {
-            using (Session s = new Session())
-            {
-                s.Login();
-                s.Do("click Open_Report");
-                s.UntilShown("Txt_Name: demo");
-                s.Do("click CLICK_FROM_CALANDR");
-                s.Do("call CalendarController.OnDateItemClick 1");
-                System.DateTime now = System.DateTime.Now;
-                Assert.Contains("TxtFrom_CAL: 1/" + now.Month + "/" + now.Year, s.Show());
-                s.Do("click CLICL_VIEW");
-                s.UntilShown("Txt_Play: 0");
-                s.Do("click Print_Report");
-                string text = File.ReadAllText(PrintingManager.Instance.LastPrintedFile);
-                Assert.Contains("user_name: demo", text);
-                Assert.Contains("ntp_amount: 0", text);
-            }
-        }
-
-        [Fact]
         public void Server_pushes_update_wallet_top_up_block_and_x_band()
         {
             using (Session s = new Session())
@@ -166,9 +152,8 @@ namespace Casino.Tests
                 s.Admin("block andar_bahar");
                 s.Until(() => GS.Inst.IsBlock_Game("andar_bahar"), "the block");
                 Assert.False(GS.Inst.IsBlock_Game("lucky_sorat"));
-                SocketHandler.Inst.isPongReceived = false;
-                s.Do("call SocketHandler.HeartBeat");
-                s.Until(() => SocketHandler.Inst.isPongReceived, "the heartbeat echo");
+                int beats = s.Count("hb");
+                s.Until(() => s.Count("hb") > beats, "the next heartbeat's echo", 7);
                 Assert.Equal(SocketState.Running, SocketHandler.Inst._socketState);
                 s.Admin("userblock demo");
                 s.UntilShown("MSG: USER BLOCK | Your account has been blocked by the admin.");

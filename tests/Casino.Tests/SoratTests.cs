@@ -1,4 +1,3 @@
-using System.IO;
 using CasinoHost;
 using UnityEngine;
 using UnityEngine.UI;
@@ -34,7 +33,11 @@ namespace Casino.Tests
                 Assert.Contains("TxtMin_IN: 5", shown);
                 Assert.Equal(1000f, Balance());
                 Assert.Equal(10, System.Text.RegularExpressions.Regex.Matches(shown, "History/Hist[0-9]/Time: ").Count);
-                Assert.Matches("^[0-9]$", (string)SceneKit.Get(Sorat_Manager.Inst, "Win_Number"));
+                string win = (string)SceneKit.Get(Sorat_Manager.Inst, "Win_Number");
+                Assert.Matches("^[0-9]$", win);
+                s.UntilShown("Txt_CenterSpin_Number: " + win);
+                float[] angles = { 216f, 108f, 180f, 252f, 326f, 71f, 144f, 35f, 288f, 0f };
+                Assert.Equal(angles[int.Parse(win)], ((GameObject)SceneKit.Get(Sorat_Manager.Inst, "Spinner_Circle")).transform.rotation.eulerAngles.z, 1);
             }
         }
 
@@ -66,7 +69,7 @@ namespace Casino.Tests
                 s.Do("click 8");
                 s.Do("click BTN_BET");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
-                Assert.Contains("total_bet_amount: 10", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("total_bet_amount: 10", s.Printed());
                 s.Do("click BTN_REPET");
                 Assert.Contains("8/BetBox/Txt_MyBet: 10", s.Show());
             }
@@ -81,8 +84,10 @@ namespace Casino.Tests
                 UntilBetting(s);
                 s.Do("click 4");
                 s.UntilShown("TxtAdminText: Bet successfully placed", 20);
-                Assert.Null(PrintingManager.Instance.LastPrintedFile);
+                Assert.Null(s.Printed());
                 Assert.False(Sorat_Manager.Inst.CLICK_ACTION);
+                UntilBetting(s);
+                Assert.Equal((float)GS.Inst._userData.TotalChips, Balance());
             }
         }
 
@@ -100,8 +105,11 @@ namespace Casino.Tests
                 s.Until(() => GameObject.Find("Congratulation").transform.localScale.x == 1, "the congratulation", 25);
                 string win = (string)SceneKit.Get(Sorat_Manager.Inst, "Win_Number");
                 Assert.True(GameObject.Find(win + "WinAnim").GetComponent<Animator>().enabled);
-                Assert.Equal((90 * int.Parse(Sorat_Manager.Inst.X_Value)).ToString(), Sorat_Manager.Inst.TxtWinChips.text);
-                s.Until(() => GS.Inst._userData.TotalChips == 900 + 90 * int.Parse(Sorat_Manager.Inst.X_Value), "the win in the wallet");
+                string won = s.Got("LUCKY_SORAT_WIN", "win_amount");
+                Assert.Equal(won, Sorat_Manager.Inst.TxtWinChips.text);
+                s.UntilShown("Txt_CenterSpin_Number: " + win);
+                s.Until(() => ((GameObject)SceneKit.Get(Sorat_Manager.Inst, "SpinX_Value_OBJ")).transform.localScale.x == 1, "the X value of reward " + Sorat_Manager.Inst.X_Value);
+                s.Until(() => GS.Inst._userData.TotalChips == 900 + double.Parse(won), "the win in the wallet");
                 s.Until(() => Sorat_History.Inst.WIn_History_List[9].GetComponent<Image>().sprite.name == win, "the history strip");
             }
         }
@@ -126,7 +134,7 @@ namespace Casino.Tests
                 s.Do("click CLICK_GAME_REPORT");
                 s.UntilShown("TxtName: demo");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("REPORT", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("REPORT", s.Printed());
                 s.Do("click CLOSE_INFO_SCREEN");
             }
         }
@@ -141,7 +149,7 @@ namespace Casino.Tests
                 s.Do("click Row_High_Add");
                 s.Do("click BTN_BET");
                 s.UntilShown("Bet successfully placed");
-                string ticket = File.ReadAllText(PrintingManager.Instance.LastPrintedFile).Split('\n')[1].Split(' ')[1];
+                string ticket = s.Printed().Split('\n')[1].Split(' ')[1];
                 s.Until(() => Sorat_Manager.Inst.TxtWinChips.text != "0", "the win", 25);
                 s.Do("type Input_Claim_Ticket " + ticket);
                 s.Do("click BTN_CLAIM");

@@ -1,4 +1,3 @@
-using System.IO;
 using CasinoHost;
 using UnityEngine;
 using Xunit;
@@ -81,7 +80,7 @@ namespace Casino.Tests
                 s.Do("click 55");
                 s.Do("click BTN_Bet");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
-                Assert.Contains("total_bet_amount: 20", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("total_bet_amount: 20", s.Printed());
                 s.Until(() => Timer() < 11, "the round to end", 20);
                 UntilBetting(s);
                 s.Do("click BTN_REBet");
@@ -98,7 +97,7 @@ namespace Casino.Tests
                 UntilBetting(s);
                 s.Do("click 9");
                 s.UntilShown("TxtAdminText: Bet successfully placed", 20);
-                Assert.Null(PrintingManager.Instance.LastPrintedFile);
+                Assert.Null(s.Printed());
             }
         }
 
@@ -112,8 +111,7 @@ namespace Casino.Tests
                 s.Do("click BTN_Bet");
                 s.UntilShown("Bet successfully placed");
                 s.UntilShown("TXT_WON_AMOUNT: ", 25);
-                int reward = int.Parse(DoubleChanceHendler.Inst.REWARD_X);
-                Assert.Equal("WIN : " + (90 * reward), DoubleChanceHendler.Inst.TxtWinChips.text);
+                Assert.Equal("WIN : " + s.Got("TRIPLE_WIN", "win_amount"), DoubleChanceHendler.Inst.TxtWinChips.text);
                 string[] win = PlayerPrefs.GetString("lastWiningTRP").Split('-');
                 s.Until(() => DoubleChanceHendler.Inst.Blue_Win_List[2].transform.GetChild(0).GetComponent<UnityEngine.UI.Text>().text == win[2], "the third wheel");
                 Assert.Contains("SingleHist5: " + win[2], s.Show());
@@ -131,7 +129,11 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO_BTN");
                 s.UntilShown("TxtTick_ID: ");
+                s.Do("wait 0.2");
+                s.Printed();
+                s.Do("click PFB_GAME_HIST(Clone)");
                 s.Do("click BTN_REPRINT");
+                Assert.Contains("total_bet_amount: 10", s.Printed());
                 s.Do("click BTN_CENCEL");
                 s.UntilShown("Txt_Status: Canceled");
                 s.Until(() => Balance() == 1000f, "the refund");
@@ -141,7 +143,7 @@ namespace Casino.Tests
                 s.Do("click CLICK_GAME_REPORT");
                 s.UntilShown("TxtName: demo");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("play_amount: 0", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("play_amount: 0", s.Printed());
                 s.Do("click CLICK_GAME_RESULT");
                 s.Until(() => !s.Show().Contains("TxtName: demo") && s.Show().Contains("Txt_Drow_TIme: "), "the result rows");
                 s.Do("click CLOSE_INFO_SCREEN");

@@ -1,4 +1,3 @@
-using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -15,6 +14,22 @@ namespace Casino.Tests
         };
 
         static Wheel_Manager M { get { return Wheel_Manager.Current; } }
+
+        /// <summary>The games whose bet replies print a ticket.</summary>
+        static bool Prints(string scene) { return scene == "SpinToWin" || scene == "FunTarget" || scene == "Roulate_00"; }
+
+        static string Requests(string scene)
+        {
+            switch (scene)
+            {
+                case "SpinToWin": return "SINGLE_CHANCE_";
+                case "FunTarget": return "SINGLE_CHANCE_3D_";
+                case "Roulate_00": return "ROULETTE_";
+                case "Roulate_0": return "ROULETTE_ZERO_";
+                case "Roulate_Mini": return "ROULETTE_ZERO_3D_";
+                default: return "ROULETTE_EUROPEAN_";
+            }
+        }
 
         static Session Join(string button, string scene, int round = 14) { return Session.Game(button, scene, "TxtGameID: GAME ID : ", round, 2); }
 
@@ -52,20 +67,21 @@ namespace Casino.Tests
                 M.Selected_Bet_Amount = 50;
                 s.Do("click Board/5");
                 s.Do("click Board/7");
+                s.Do("click Board/7");
                 s.Do("rclick Board/7");
                 s.Do("click BTN_BET");
                 s.UntilShown("TxtAdminText: Bet successfully placed");
-                s.Until(() => GS.Inst._userData.TotalChips == 950, "the charge");
-                if (scene == "Roulate_00")
-                {
-                    Assert.Equal(50, M.Last_Total_PlayAmount);
-                    Assert.Contains("total_bet_amount: 50", File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
-                }
+                s.Until(() => GS.Inst._userData.TotalChips == 900, "the charge");
+                if (scene == "Roulate_00") s.Until(() => M.Last_Total_PlayAmount == 100, "the ticket's total");
+                if (Prints(scene)) s.Until(() => (s.Printed() ?? "").Contains("total_bet_amount: 100"), "the ticket printed with the bet's total");
                 s.Until(() => !M.CLICK_ACTION, "the round to close", 20);
                 UntilBetting(s);
                 s.Do("click BTN_REPET");
-                s.Until(() => GS.Inst._userData.TotalChips == 900, "the repeated bet");
+                s.Until(() => GS.Inst._userData.TotalChips == 800, "the repeated bet");
                 Assert.Contains("5/BetBox/Txt_MyBet: 50", s.Show());
+                s.Do("click BTN_BET", "BTN_BET is not interactable");
+                s.Do("wait 0.5");
+                Assert.Equal(800, GS.Inst._userData.TotalChips);
             }
         }
 
@@ -76,10 +92,10 @@ namespace Casino.Tests
             {
                 BetOnEveryNumber(s);
                 s.Until(() => M.TxtWinChips.text != "WIN : ₹ 0", "the win", 25);
-                int numbers = M.AllBox_LIST.Count, mult = numbers == 10 ? 9 : numbers == 13 ? 12 : 36;
-                Assert.Equal("WIN : ₹ " + (M.Selected_Bet_Amount * mult * int.Parse(M.X_Value)), M.TxtWinChips.text);
+                Assert.Equal("WIN : ₹ " + s.Got(Requests(scene) + "WIN", "win_amount"), M.TxtWinChips.text);
                 s.Until(() => GameObject.Find(M.Win_wheel_Number + "WinAnim").GetComponent<Animator>().enabled, "the wheel on the number", 20);
-                if (scene == "Roulate_00") Assert.Equal(M.Win_wheel_Number, GameObject.Find("ResultWheel").GetComponent<Wheel_ResultSpinner>().TxtResult_Number.text);
+                if (scene == "Roulate_00" || scene == "Roulate_Mini")
+                    Assert.Equal(s.Got(Requests(scene) + "START_SPIN", "win_card"), GameObject.Find("ResultWheel").GetComponent<Wheel_ResultSpinner>().TxtResult_Number.text);
             }
         }
 
@@ -94,8 +110,11 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
+                s.Do("wait 0.2");
+                s.Printed();
+                s.Do("click PFB_GAME_HIST(Clone)");
                 s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: " + M.Selected_Bet_Amount, File.ReadAllText(PrintingManager.Instance.LastPrintedFile));
+                Assert.Contains("total_bet_amount: " + M.Selected_Bet_Amount, s.Printed());
                 s.Do("click BTN_ALLCLAIM");
                 s.UntilShown("MSG: TICKET ALL CLAIM ERROR | No winning ticket to claim.");
                 s.Do("click MSG_OK");

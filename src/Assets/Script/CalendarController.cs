@@ -42,8 +42,6 @@ public class CalendarController : MonoBehaviour
         _monthNumText.text = _dateTime.Month.ToString();
     }
 
-    public void YearPrev() { _dateTime = _dateTime.AddYears(-1); CreateCalendar(); }
-    public void YearNext() { _dateTime = _dateTime.AddYears(1); CreateCalendar(); }
     public void MonthPrev() { _dateTime = _dateTime.AddMonths(-1); CreateCalendar(); }
     public void MonthNext() { _dateTime = _dateTime.AddMonths(1); CreateCalendar(); }
 

@@ -25,6 +25,12 @@ public class LoginHendler : MonoBehaviour
     void Start()
     {
         Inst = this;
+        if (PlayerPrefs.HasKey("username"))
+        {
+            Input_UserName.text = PlayerPrefs.GetString("username");
+            Input_Password.text = PlayerPrefs.GetString("userpass");
+            Rem_Pass_Toggle.isOn = true;
+        }
     }
 
     public void LOGIN()

@@ -11,8 +11,6 @@ public class PrintingManager : MonoBehaviour
     static readonly string[] TicketFields = { "ticket_id", "game_id", "draw_date", "create_date", "total_bet_amount", "total_win_amount", "result_card", "status" };
     static readonly string[] ReportFields = { "user_name", "play_amount", "win_amount", "claim_amount", "unclaim_amount", "end_amount", "commission_amount", "ntp_amount" };
 
-    public string LastPrintedFile;
-
     void Awake()
     {
         Instance = this;
@@ -39,9 +37,9 @@ public class PrintingManager : MonoBehaviour
         }
         string folder = Path.Combine(Application.persistentDataPath, "print");
         Directory.CreateDirectory(folder);
-        LastPrintedFile = Path.Combine(folder, fileName);
-        File.WriteAllText(LastPrintedFile, text.ToString());
-        Debug.Log("Printed " + LastPrintedFile);
+        string file = Path.Combine(folder, fileName);
+        File.WriteAllText(file, text.ToString());
+        Debug.Log("Printed " + file);
         PreeLoader.Inst.Stop_Loader();
     }
 }

@@ -275,6 +275,8 @@ public class Sorat_Manager : MonoBehaviour {
 
 
         Board_TEXT_DATA_SET();
+        SHOW_SPINED_VALUE(Win_Number);
+        SET_SPIN_AT_START(Win_Number);
 
 
         switch (gameState) {
@@ -398,6 +400,7 @@ public class Sorat_Manager : MonoBehaviour {
         }
         STOP_ROUND_TIMER();
         Sorat_Congratulation.Inst.CLOSE_CONGRATS();
+        ClOSE_SPINED_VALUE();
         GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         TimerHendler.StartTimerAnim(0, GameMainTimer, false);
         if (!Take) {
@@ -544,6 +547,7 @@ public class Sorat_Manager : MonoBehaviour {
         if (!Take) {
             PlayerPrefs.SetString("lastWiningSR_Number", Win_Number); // WIN POSITION FOR NEXT TAKE
             Sorat_History.Inst.SET_HISTO(data);
+            SHOW_SPINED_VALUE(Win_Number);
         }
 
 

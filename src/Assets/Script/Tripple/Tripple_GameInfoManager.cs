@@ -196,7 +196,6 @@ public class Tripple_GameInfoManager : MonoBehaviour
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
         //buttons setup
-        BTN_REPRINT.transform.localScale = Vector3.one;
         BUTON_HIDE(true);
     }
 

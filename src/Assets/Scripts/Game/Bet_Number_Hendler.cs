@@ -77,12 +77,10 @@ public abstract class Bet_Number_Hendler : MonoBehaviour
         Txt_MyBet.text = "";
     }
 
+    // Takes this box's chips off the board; the stake stays with the balance (the server holds a sent bet, and Clear
+    // sets the balance from the wallet), and the callers set the play total.
     public void IM_CLEAR()
     {
-        if (Txt_MyBet.text != "")
-        {
-            TxtTotalBalance.text = (float.Parse(TxtTotalBalance.text) + float.Parse(Txt_MyBet.text)).ToString();
-        }
         BetBox.transform.localScale = Vector3.zero;
         Txt_MyBet.text = "";
         Play_Plus = true;

@@ -3,12 +3,12 @@ using UnityEngine;
 
 // The strip of last results shared by Andar Bahar and the four roulettes, after Sorat_History (Sorat_HistCard slots);
 // each game names where its sprites and its saved copy live.
-public class Wheel_History : MonoBehaviour
+public abstract class Wheel_History : MonoBehaviour
 {
     public List<GameObject> WIn_History_List;
 
-    protected virtual string Prefs_Key { get { return "LastHist_Data"; } }
-    protected virtual string Sprite_Path { get { return ""; } }
+    protected abstract string Prefs_Key { get; }
+    protected abstract string Sprite_Path { get; }
 
     public void SET_HISTO(JSONObject data)
     {

@@ -50,7 +50,7 @@ public abstract class Wheel_Manager : MonoBehaviour
         GS.Inst.iTwin_Close(Win_Popup, 0.3f);
     }
 
-    void Awake()
+    protected virtual void Awake()
     {
         Current = this;
         CLICK_ACTION = true;
@@ -210,7 +210,7 @@ public abstract class Wheel_Manager : MonoBehaviour
         Spinner.Start_Spin(Win_wheel_Number);
     }
 
-    public void WINNING_SCREEN(JSONObject data)
+    public virtual void WINNING_SCREEN(JSONObject data)
     {
         TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
         Txt_DROW_TIME.text = data.GetField("next_deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
@@ -252,7 +252,7 @@ public abstract class Wheel_Manager : MonoBehaviour
         }
     }
 
-    // Places the last round's bet again, on the server; the boxes show it.
+    // Places the last round's bet again, on the server; the boxes show it, and the board is closed as after BET_SEND.
     public void CLICK_REPET()
     {
         PlaySFX(0);
@@ -261,7 +261,9 @@ public abstract class Wheel_Manager : MonoBehaviour
         {
             AllBox_LIST[i].REPET_LAST_BET_Start();
         }
-        BTN_REPET.interactable = false;
+        BetPlaced = true;
+        Play_Plus = false;
+        DISABLE_BUTTON_AFTER_10SEC(false);
     }
 
     // Sends a bet for each box that holds chips.

@@ -36,9 +36,6 @@ public class Wheel_PFB_Hist : MonoBehaviour {
             GetComponent<Image>().color = Color.white;
         }
     }
-    private void IM_NOT_SELECTED(string TxtName_data) {
-        GetComponent<Image>().color = Color.white;
-    }
 
     public void SET_DATA(JSONObject data) {
         DATA = data;

@@ -2,9 +2,10 @@ public class EU_Manager : Wheel_Manager
 {
     public static EU_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_GAME_INFO(true); }

@@ -2,9 +2,10 @@ public class Roullate00_Manager : Wheel_Manager
 {
     public static Roullate00_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.ROULETTE_GAME_INFO(true); }

@@ -2,9 +2,10 @@ public class Roullate_0_Manager : Wheel_Manager
 {
     public static Roullate_0_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.ROULETTE0_GAME_INFO(true); }

@@ -2,9 +2,10 @@ public class Roullate_Mini_Manager : Wheel_Manager
 {
     public static Roullate_Mini_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.ROULETTE_MINI_GAME_INFO(true); }
@@ -14,4 +15,14 @@ public class Roullate_Mini_Manager : Wheel_Manager
     protected override JSONObject CLOSE() { return SocketEventManager.Inst.ROULETTE_MINI_CLOSE_GAME(); }
     protected override JSONObject CLAIM_TICKET(string ticketID) { return SocketEventManager.Inst.ROULETTE_MINI_CLAIM(ticketID); }
     protected override void SET_HISTO(JSONObject data) { Roullate_Mini_10CardHiistory.Inst.SET_HISTO(data); }
+
+    // The ball lands on the drawn number when the winner is declared, as Roulette 00's does.
+    public override void WINNING_SCREEN(JSONObject data)
+    {
+        if (!Take)
+        {
+            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(Win_wheel_Number);
+        }
+        base.WINNING_SCREEN(data);
+    }
 }

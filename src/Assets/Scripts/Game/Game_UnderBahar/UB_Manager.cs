@@ -209,6 +209,7 @@ public class UB_Manager : MonoBehaviour
                 BetPlaced = true;
                 BTN_REPET.interactable = true;
                 DISABLE_BUTTON_AFTER_10SEC(false);
+                BTN_CENCEL_BET.interactable = TimerHendler.TimerCountEndAmount > 10;
                 for (int i = 0; i < AllBox_LIST.Count; i++)
                 {
                     if (AllBox_LIST[i].Txt_MyBet.text != "")
@@ -483,6 +484,7 @@ public class UB_Manager : MonoBehaviour
         Lucky12_SoundManager.Inst.PlaySFX(0);
         if (!Take)
         {
+            TxtPlayChips.text = "0";
             for (int i = 0; i < AllBox_LIST.Count; i++)
             {
                 AllBox_LIST[i].IM_CLEAR();

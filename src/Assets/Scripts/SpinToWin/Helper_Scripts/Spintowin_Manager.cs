@@ -2,9 +2,10 @@ public class Spintowin_Manager : Wheel_Manager
 {
     public static Spintowin_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.SINGLE_CHANCE_GAME_INFO(true); }

@@ -2,9 +2,10 @@ public class Fun_Manager : Wheel_Manager
 {
     public static Fun_Manager Inst;
 
-    void OnEnable()
+    protected override void Awake()
     {
         Inst = this;
+        base.Awake();
     }
 
     protected override JSONObject GAME_INFO() { return SocketEventManager.Inst.FUN_GAME_INFO(true); }

@@ -321,6 +321,7 @@ public class Lucky16_Manager : MonoBehaviour
     internal void START_MAIN_TIMER(JSONObject data)
     {
         BetPlaced = false;
+        TotalWin_Chips = 0;
         DISABLE_BUTTON_AFTER_10SEC(true);
         PLAY_LEBLE_HIDE(false);
         Lucky16_SoundManager.Inst.PlaySFX_SPIN(3);
@@ -577,9 +578,6 @@ public class Lucky16_Manager : MonoBehaviour
 
             Last_BETBOX_LIST.Clear();
 
-            BTN_REPET.interactable = true;
-
-            Play_Plus = false;
             for (int k = 0; k < AllBox_LIST.Count; k++)
             {
                 if (AllBox_LIST[k].Txt_MyBet.text != "" && AllBox_LIST[k].BoxType != "Row" && AllBox_LIST[k].BoxType != "Column")
@@ -598,6 +596,9 @@ public class Lucky16_Manager : MonoBehaviour
                 DISABLE_BUTTON_AFTER_10SEC(false);
 
             }
+            BTN_REPET.interactable = true;
+
+            Play_Plus = false;
 
         }
 
