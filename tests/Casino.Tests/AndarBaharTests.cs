@@ -152,11 +152,7 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
-                s.Do("wait 0.2");
-                s.Printed();
-                s.Do("click PFB_GAME_HIST(Clone)");
-                s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: 10", s.Printed());
+                Assert.Contains("total_bet_amount: 10", s.ReprintTicket());
                 s.Do("click BTN_CLAIM");
                 s.UntilShown("MSG: TICKET CLAIM ERROR | No winning ticket to claim.");
                 s.Do("click MSG_OK");

@@ -149,11 +149,7 @@ namespace Casino.Tests
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
                 Assert.Contains("Txt_Played: 10", s.Show());
-                s.Do("wait 0.2");
-                s.Printed();
-                s.Do("click PFB_GAME_HIST(Clone)");
-                s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: 10", s.Printed());
+                Assert.Contains("total_bet_amount: 10", s.ReprintTicket());
                 s.Do("click BTN_CENCEL");
                 s.UntilShown("Txt_Status: Canceled");
                 s.UntilShown("TxtTotalBalance: 1000");
@@ -168,12 +164,7 @@ namespace Casino.Tests
                 s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
                 s.Do("click CLICK_GAME_HISTORY");
                 s.UntilShown("Txt_Status: Canceled");
-                foreach (string field in new[] { "CLICK_FROM_CALANDR", "CLICK_TO_CALANDER" })
-                {
-                    s.Do("click " + field);
-                    s.Do("click MonthPrev");
-                    s.Do("call CalendarController.OnDateItemClick 1");
-                }
+                s.PickLastMonth();
                 s.Do("click CLICL_VIEW");
                 s.Until(() => !s.Show().Contains("Txt_Status"), "last month's history, without this ticket");
                 s.Do("click CLOSE_INFO_SCREEN");

@@ -59,13 +59,15 @@ namespace Casino.Tests
 
         void Receive(JSONObject envelope) { received.Add(envelope); }
 
+        IEnumerable<JSONObject> Received(string en) { return received.Where(x => x.GetField("en").ToString().Trim('"') == en); }
+
         /// <summary>How many envelopes of that name the client got from the server.</summary>
-        public int Count(string en) { return received.Count(x => x.GetField("en").ToString().Trim('"') == en); }
+        public int Count(string en) { return Received(en).Count(); }
 
         /// <summary>A data field of the last envelope of that name the client got from the server (null if none came).</summary>
         public string Got(string en, string field)
         {
-            JSONObject e = received.LastOrDefault(x => x.GetField("en").ToString().Trim('"') == en);
+            JSONObject e = Received(en).LastOrDefault();
             return e == null ? null : e.GetField("data").GetField(field).ToString().Trim('"');
         }
 
@@ -84,6 +86,27 @@ namespace Casino.Tests
             string text = newest == null ? null : File.ReadAllText(newest.FullName);
             folder.Delete(true);
             return text;
+        }
+
+        /// <summary>In an open info panel: selects the ticket row and reprints it; the text of the file the reprint wrote.</summary>
+        public string ReprintTicket()
+        {
+            Do("wait 0.2");
+            Printed();
+            Do("click PFB_GAME_HIST(Clone)");
+            Do("click BTN_REPRINT");
+            return Printed();
+        }
+
+        /// <summary>In the calendar: From and To both on the first day of last month.</summary>
+        public void PickLastMonth()
+        {
+            foreach (string field in new[] { "CLICK_FROM_CALANDR", "CLICK_TO_CALANDER" })
+            {
+                Do("click " + field);
+                Do("click MonthPrev");
+                Do("call CalendarController.OnDateItemClick 1");
+            }
         }
 
         public string Show() { return Host.Show(); }

@@ -90,16 +90,11 @@ namespace Casino.Tests
                 string text = s.Printed();
                 Assert.Contains("user_name: demo", text);
                 Assert.Contains("ntp_amount: 19.6", text);
+                s.Do("click CLICK_FROM_CALANDR");
+                s.Do("click MonthNext");
+                Assert.Contains("_monthNumText: " + System.DateTime.Now.AddMonths(1).Month, s.Show());
+                s.PickLastMonth();
                 System.DateTime month = System.DateTime.Now.AddMonths(-1);
-                foreach (string field in new[] { "CLICK_FROM_CALANDR", "CLICK_TO_CALANDER" })
-                {
-                    s.Do("click " + field);
-                    s.Do("click MonthNext");
-                    s.Do("click MonthPrev");
-                    s.Do("click MonthPrev");
-                    Assert.Contains("_monthNumText: " + month.Month, s.Show());
-                    s.Do("call CalendarController.OnDateItemClick 1");
-                }
                 Assert.Contains("TxtFrom_CAL: 1/" + month.Month + "/" + month.Year, s.Show());
                 Assert.Contains("Txt_To_CAL: 1/" + month.Month + "/" + month.Year, s.Show());
                 s.Do("click CLICL_VIEW");

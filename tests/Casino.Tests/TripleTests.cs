@@ -129,11 +129,7 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO_BTN");
                 s.UntilShown("TxtTick_ID: ");
-                s.Do("wait 0.2");
-                s.Printed();
-                s.Do("click PFB_GAME_HIST(Clone)");
-                s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: 10", s.Printed());
+                Assert.Contains("total_bet_amount: 10", s.ReprintTicket());
                 s.Do("click BTN_CENCEL");
                 s.UntilShown("Txt_Status: Canceled");
                 s.Until(() => Balance() == 1000f, "the refund");

@@ -110,11 +110,7 @@ namespace Casino.Tests
                 s.UntilShown("Bet successfully placed");
                 s.Do("click BTN_INFO");
                 s.UntilShown("TxtTick_ID: ");
-                s.Do("wait 0.2");
-                s.Printed();
-                s.Do("click PFB_GAME_HIST(Clone)");
-                s.Do("click BTN_REPRINT");
-                Assert.Contains("total_bet_amount: " + M.Selected_Bet_Amount, s.Printed());
+                Assert.Contains("total_bet_amount: " + M.Selected_Bet_Amount, s.ReprintTicket());
                 s.Do("click BTN_ALLCLAIM");
                 s.UntilShown("MSG: TICKET ALL CLAIM ERROR | No winning ticket to claim.");
                 s.Do("click MSG_OK");
