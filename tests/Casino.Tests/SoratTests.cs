@@ -64,7 +64,9 @@ namespace Casino.Tests
                 s.Do("click BTN_DOUBLE");
                 Assert.Contains("1/BetBox/Txt_MyBet: 600", s.Show());
                 Assert.Equal(400f, Balance());
-                s.Do("click BTN_CLEAR");
+                s.Until(() => !Sorat_Manager.Inst.CLICK_ACTION, "betting closed", 25);
+                UntilBetting(s);
+                Assert.Equal(1000f, Balance());
                 Sorat_Manager.Inst.Selected_Bet_Amount = 10;
                 s.Do("click 8");
                 s.Do("click BTN_BET");

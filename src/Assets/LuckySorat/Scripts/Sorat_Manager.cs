@@ -541,6 +541,7 @@ public class Sorat_Manager : MonoBehaviour {
 
     #region COMMANDS
     internal void WINNING_SCREEN(JSONObject data) {
+        TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
         
         Txt_DROW_TIME.text = data.GetField("next_deal_time").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
