@@ -165,6 +165,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 		GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.one;
 		GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
 		GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
+		BTN_REPRINT.transform.localScale = Vector3.one;
 
 		BUTON_HIDE(false);
 
@@ -237,7 +238,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 		Lucky12_SoundManager.Inst.PlaySFX(0);
 		PreeLoader.Inst.Show();
 
-		if(!OpenedHistory){
+		if(!OpenedHistory && !OpenedHistory_Result){
 		SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_REPORT(true,TxtFrom_CAL.text,Txt_To_CAL.text));
 		}
 		else{
@@ -278,7 +279,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 	public void CLICK_REFRESH(){
 		Lucky12_SoundManager.Inst.PlaySFX(0);
 		PreeLoader.Inst.Show();
-		if(OpenedHistory){
+		if(OpenedHistory || OpenedHistory_Result){
 			SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_12_GAME_HISTORY(false,"",""));
 		}
 		else{

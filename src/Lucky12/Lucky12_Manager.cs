@@ -88,7 +88,7 @@ public class Lucky12_Manager : MonoBehaviour
         Txt_UserName.text = "Welcome," + GS.Inst._userData.Name;
         if (PlayerPrefs.HasKey("sound"))
         {
-            if (SoundONOFF_IMG.sprite.name.Equals("SoundON"))
+            if (PlayerPrefs.GetInt("sound") == 1)
             {
                 PlayerPrefs.SetInt("sound", 1);
                 SoundONOFF_IMG.sprite = Sprite_SoundON;
@@ -235,7 +235,7 @@ public class Lucky12_Manager : MonoBehaviour
 
         string[] WIN_VAL = WinCard.Split('-');
         string a = WIN_VAL[0];
-        int b = int.Parse(WIN_VAL[1]);
+        int b = WIN_VAL.Length > 1 ? int.Parse(WIN_VAL[1]) : 0;
         if (a.Equals("c"))
         {
             WinCardType = "C";
@@ -309,6 +309,7 @@ public class Lucky12_Manager : MonoBehaviour
             {
                 JSONObject Last_Chips_List = new JSONObject(PlayerPrefs.GetString("lastChips12card_data"));
                 JSONObject Last_BetSelected_List = new JSONObject(PlayerPrefs.GetString("lastBet12card_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int i = 0; i < Last_Chips_List.Count; i++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(Last_Chips_List[i].ToString())]);

@@ -213,6 +213,7 @@ namespace UnityEngine
         public static void SetString(string key, string value) { Values[key] = value; Save(); }
         public static string GetString(string key) { return Values.TryGetValue(key, out string v) ? v : ""; }
         public static void SetInt(string key, int value) { SetString(key, value.ToString()); }
+        public static int GetInt(string key) { return int.TryParse(GetString(key), out int v) ? v : 0; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { Values.Remove(key); Save(); }
     }

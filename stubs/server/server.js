@@ -64,6 +64,7 @@ const handlers = {
   hb(socket) { send(socket, 'hb', {}); },
   GAME_STOP(socket) { send(socket, 'GAME_STOP', { is_game_stop: state.gameStop }); },
   RESET_PASSWORD(socket, data, user) {
+    if (data.old_password !== user.password) return send(socket, 'RESET_PASSWORD', {}, true, 'Your current password is wrong.');
     user.password = data.new_password;
     send(socket, 'RESET_PASSWORD', {}, false, 'Your password has been changed.');
   },

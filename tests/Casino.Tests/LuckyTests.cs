@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Linq;
 using CasinoHost;
 using UnityEngine;
@@ -122,6 +123,9 @@ namespace Casino.Tests
                 s.Do("click BTN_BET");
                 s.UntilShown("Bet successfully placed");
                 s.Until(() => GameObject.Find("XANIM") != null, "the spin", 20);
+                Stopwatch spin = Stopwatch.StartNew();
+                s.Until(() => GameObject.Find("XANIM") == null, "the wheels stopping");
+                Assert.True(spin.Elapsed.TotalSeconds < 1.3, "the wheels stop with the 1 s spin countdown: " + spin.Elapsed);
                 s.Until(() => GameObject.Find("Congratulation").transform.localScale.x == 1, "the congratulation", 20);
                 string won = ((Text)SceneKit.Get(Luky12_Congratulation.Inst, "TXT_WON_AMOUNT")).text;
                 Assert.Equal(s.Got(Requests(cards) + "WIN", "win_amount"), won);
@@ -162,8 +166,15 @@ namespace Casino.Tests
                 Assert.Contains("REPORT", s.Printed());
                 s.Do("click CLICK_GAME_RESULT");
                 s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
+                string results = "LUCKY_CARD_" + cards + "_GAME_HISTORY";
+                int replies = s.Count(results);
+                s.Do("click CLICK_REFRESH");
+                s.Do("click CLICL_VIEW");
+                s.Until(() => s.Count(results) == replies + 2, "the results refreshed and viewed");
+                Assert.DoesNotContain("TxtName: demo", s.Show());
                 s.Do("click CLICK_GAME_HISTORY");
                 s.UntilShown("Txt_Status: Canceled");
+                Assert.Contains("total_bet_amount: 10", s.ReprintTicket());
                 s.PickLastMonth();
                 s.Do("click CLICL_VIEW");
                 s.Until(() => !s.Show().Contains("Txt_Status"), "last month's history, without this ticket");

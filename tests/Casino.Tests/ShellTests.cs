@@ -111,7 +111,7 @@ namespace Casino.Tests
                 s.Do("click Open_ChangePass_SC");
                 s.Do("click Btn_ChangePassword");
                 Assert.Contains("Please enter your current password.!", s.Show());
-                s.Do("type Input_OldPass demo123");
+                s.Do("type Input_OldPass wrong");
                 s.Do("click Btn_ChangePassword");
                 Assert.Contains("Please enter new or confirm password.!", s.Show());
                 s.Do("type Input_NewPass abc1");
@@ -119,6 +119,10 @@ namespace Casino.Tests
                 s.Do("click Btn_ChangePassword");
                 Assert.Contains("New password and confirm password not match.!", s.Show());
                 s.Do("type Input_ConfPass abc1");
+                s.Do("click Btn_ChangePassword");
+                s.UntilShown("MSG: RESET PASSWORD ERROR | Your current password is wrong.");
+                s.Do("click MSG_OK");
+                s.Do("type Input_OldPass demo123");
                 s.Do("click Btn_ChangePassword");
                 s.UntilShown("MSG: PASSWORD RESET | Your password has been changed.");
                 Assert.DoesNotContain("Input_NewPass", s.Show());

@@ -51,5 +51,6 @@ public class Tripple_Soundmanagere : MonoBehaviour
     {
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }

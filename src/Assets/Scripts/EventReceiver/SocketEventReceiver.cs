@@ -129,6 +129,12 @@ public class SocketEventReceiver : MonoBehaviour
                 break;
 
             case "RESET_PASSWORD":
+                if (bool.Parse(e.GetField("err").ToString().Trim(Casino_Config.Inst.trim_char_arry)))
+                {
+                    PreeLoader.Inst.Stop_Loader();
+                    CommenMSG.Inst.MSG("RESET PASSWORD ERROR", e.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+                    break;
+                }
                 HomeHendler.Inst.Close_Changepass_SC();
                 PreeLoader.Inst.Stop_Loader();
                 CommenMSG.Inst.MSG("PASSWORD RESET", e.GetField("msg").ToString().Trim(Casino_Config.Inst.trim_char_arry));

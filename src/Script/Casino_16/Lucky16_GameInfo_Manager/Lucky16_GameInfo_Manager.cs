@@ -152,6 +152,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.one;
         GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
+        BTN_REPRINT.transform.localScale = Vector3.one;
 
         BUTON_HIDE(false);
     }
@@ -235,7 +236,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory == false)
+        if (OpenedHistory == false && OpenedHistory_Result == false)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_REPORT(true, TxtFrom_CAL.text, Txt_To_CAL.text));
         }
@@ -279,7 +280,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory)
+        if (OpenedHistory || OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_CARD_16_GAME_HISTORY(false, "", ""));
         }

@@ -29,11 +29,12 @@ public class SocketEventManager : MonoBehaviour
         return obj;
     }
 
-    internal JSONObject ResetPassword(string Password)
+    internal JSONObject ResetPassword(string OldPassword, string Password)
     {
         JSONObject obj = new JSONObject();
         JSONObject data = new JSONObject();
         obj.AddField("en", "RESET_PASSWORD");
+        data.AddField("old_password", OldPassword);
         data.AddField("new_password", Password);
         obj.AddField("data", data);
         return obj;

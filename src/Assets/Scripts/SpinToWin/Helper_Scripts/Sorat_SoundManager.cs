@@ -51,5 +51,6 @@ public class Sorat_SoundManager : MonoBehaviour
     {
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
+        SFXAdio_spin.mute = tag;
     }
 }

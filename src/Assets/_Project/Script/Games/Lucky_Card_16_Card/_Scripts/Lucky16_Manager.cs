@@ -228,7 +228,7 @@ public class Lucky16_Manager : MonoBehaviour
 
         string[] SplitType = WinCard.Split(new[] { '-' });
         string _CardType = SplitType[0];
-        int _CardNo = int.Parse(SplitType[1]);
+        int _CardNo = SplitType.Length > 1 ? int.Parse(SplitType[1]) : 0;
 
         if (_CardType.Equals("c"))
             WinCardType = "C";
@@ -292,6 +292,7 @@ public class Lucky16_Manager : MonoBehaviour
 
                 JSONObject jSONObject2 = new JSONObject(PlayerPrefs.GetString("lastChips16card_data"));
                 JSONObject jSONObject3 = new JSONObject(PlayerPrefs.GetString("lastBet16card_data"));
+                Last_BETBOX_LIST.Clear();
                 for (int j = 0; j < jSONObject2.Count; j++)
                 {
                     Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(jSONObject2[j].ToString())]);

@@ -105,7 +105,7 @@ public class LuckySpin16Card : MonoBehaviour {
 			//to calculate rotation
 			float angle = maxAngle * animationCurves [animationCurveNumber].Evaluate (timer / time);
 			Spin_Rect.eulerAngles = new Vector3 (0f, 0f, angle + startAngle);
-			timer += Time.maximumDeltaTime / 1.5f;
+			timer += Time.deltaTime * GetTime(); // GetTime() a second: the wheel stops as its countdown ends
 			yield return 0;
 		}
 		Spin_Rect.eulerAngles = new Vector3 (0f, 0f, maxAngle + startAngle);
