@@ -177,7 +177,7 @@ public class DoubleChanceHendler : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetMouseButtonDown(1) && held)//For Trigger mouse btn
+            if (Input.GetMouseButtonDown(1) && held1)//For Trigger mouse btn
             {
                 startTime = Time.time;
                 timer = startTime;
@@ -405,6 +405,7 @@ public class DoubleChanceHendler : MonoBehaviour
             if (TotalPlay_Chips > 0 && !GS.Inst.Print_V)
             {
                 SET_OLD_BET();
+                TxtPlayChips.text = TotalPlay_Chips.ToString();
                 DISABLE_BUTTON_AFTER_10SEC(false);
                 BTN_BET_BTN.interactable = true;
                 BTN_REPET_BTN.interactable = true;

@@ -179,6 +179,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
         //buttons
+        BTN_REPRINT.transform.localScale = Vector3.one;
         BUTON_HIDE(false);
     }
     void SEE_GAME_REPORT()
@@ -196,6 +197,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
         GameObject.Find("DetailsHeader_Result").transform.localScale = Vector3.zero;
 
         //buttons setup
+        BTN_REPRINT.transform.localScale = Vector3.one;
         BUTON_HIDE(true);
     }
 
@@ -264,7 +266,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (!OpenedHistory)
+        if (!OpenedHistory && !OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.TRIPLE_REPORT(true,TxtFrom_CAL.text,Txt_To_CAL.text));
         }
@@ -302,7 +304,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0); 
         PreeLoader.Inst.Show();
-        if (OpenedHistory)
+        if (OpenedHistory || OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.TRIPLE_GAME_HISTORY(false, "", ""));
         }

@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.EventSystems;
 using UnityEngine.UI;
 
-public class UB_Bet_Selection : MonoBehaviour
+public class UB_Bet_Selection : MonoBehaviour, IPointerEnterHandler, IPointerExitHandler
 {
     public static UB_Bet_Selection Inst;
     public string MyBetSelected;
