@@ -166,12 +166,7 @@ namespace Casino.Tests
                 Assert.Contains("REPORT", s.Printed());
                 s.Do("click CLICK_GAME_RESULT");
                 s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
-                string results = "LUCKY_CARD_" + cards + "_GAME_HISTORY";
-                int replies = s.Count(results);
-                s.Do("click CLICK_REFRESH");
-                s.Do("click CLICL_VIEW");
-                s.Until(() => s.Count(results) == replies + 2, "the results refreshed and viewed");
-                Assert.DoesNotContain("TxtName: demo", s.Show());
+                s.RefreshAndViewResults("LUCKY_CARD_" + cards + "_GAME_HISTORY");
                 s.Do("click CLICK_GAME_HISTORY");
                 s.UntilShown("Txt_Status: Canceled");
                 Assert.Contains("total_bet_amount: 10", s.ReprintTicket());

@@ -98,6 +98,16 @@ namespace Casino.Tests
             return Printed();
         }
 
+        /// <summary>On an info panel's result tab: Refresh and View ask for the results (the history request), not the report.</summary>
+        public void RefreshAndViewResults(string history)
+        {
+            int replies = Count(history);
+            Do("click CLICK_REFRESH");
+            Do("click CLICL_VIEW");
+            Until(() => Count(history) == replies + 2, "the results refreshed and viewed");
+            Assert.DoesNotContain("TxtName: demo", Show());
+        }
+
         /// <summary>In the calendar: From and To both on the first day of last month.</summary>
         public void PickLastMonth()
         {

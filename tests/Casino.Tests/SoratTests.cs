@@ -137,6 +137,9 @@ namespace Casino.Tests
                 s.UntilShown("TxtName: demo");
                 s.Do("click BTN_REPRINT");
                 Assert.Contains("REPORT", s.Printed());
+                s.Do("click CLICK_GAME_RESULT");
+                s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
+                s.RefreshAndViewResults("LUCKY_SORAT_GAME_HISTORY");
                 s.Do("click CLOSE_INFO_SCREEN");
             }
         }

@@ -142,11 +142,7 @@ namespace Casino.Tests
                 Assert.Contains("play_amount: 0", s.Printed());
                 s.Do("click CLICK_GAME_RESULT");
                 s.Until(() => !s.Show().Contains("TxtName: demo") && s.Show().Contains("Txt_Drow_TIme: "), "the result rows");
-                int replies = s.Count("TRIPLE_GAME_HISTORY");
-                s.Do("click CLICK_REFRESH");
-                s.Do("click CLICL_VIEW");
-                s.Until(() => s.Count("TRIPLE_GAME_HISTORY") == replies + 2, "the results refreshed and viewed");
-                Assert.DoesNotContain("TxtName: demo", s.Show());
+                s.RefreshAndViewResults("TRIPLE_GAME_HISTORY");
                 s.Do("click CLICK_GAME_HISTORY");
                 s.UntilShown("Txt_Status: Canceled");
                 Assert.Contains("total_bet_amount: 10", s.ReprintTicket());

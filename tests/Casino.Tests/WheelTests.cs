@@ -76,10 +76,13 @@ namespace Casino.Tests
                 if (Prints(scene)) s.Until(() => (s.Printed() ?? "").Contains("total_bet_amount: 100"), "the ticket printed with the bet's total");
                 s.Until(() => !M.CLICK_ACTION, "the round to close", 20);
                 UntilBetting(s);
+                GS.Inst.Print_V = false;
+                GS.Inst.Last_10Sec_Bet = true;
                 s.Do("click BTN_REPET");
                 s.Until(() => GS.Inst._userData.TotalChips == 800, "the repeated bet");
                 Assert.Contains("5/BetBox/Txt_MyBet: 50", s.Show());
                 s.Do("click BTN_BET", "BTN_BET is not interactable");
+                s.Until(() => int.Parse(M.TXT_Timer_Counter.text) < 10, "ten seconds left, when the board is not sent again");
                 s.Do("wait 0.5");
                 Assert.Equal(800, GS.Inst._userData.TotalChips);
             }
@@ -119,8 +122,11 @@ namespace Casino.Tests
                 s.Until(() => GS.Inst._userData.TotalChips == 1000, "the refund");
                 s.Do("click CLICK_GAME_REPORT");
                 s.UntilShown("TxtName: demo");
+                s.Do("click CLICK_GAME_RESULT");
+                s.Until(() => !s.Show().Contains("TxtName: demo"), "the result rows");
+                s.RefreshAndViewResults(Requests(scene) + "GAME_HISTORY");
                 s.Do("click CLOSE_INFO_SCREEN");
-                s.Until(() => !s.Show().Contains("TxtName"), "the panel closed");
+                s.Until(() => M.Info_Screen.transform.localScale.x == 0, "the panel closed");
             }
         }
 

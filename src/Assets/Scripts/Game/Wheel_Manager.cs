@@ -189,7 +189,7 @@ public abstract class Wheel_Manager : MonoBehaviour
     {
         GameMainTimer--;
         TXT_Timer_Counter.text = System.Math.Max(GameMainTimer, 0).ToString();
-        if (GameMainTimer == 10 && !GS.Inst.Print_V && GS.Inst.Last_10Sec_Bet)
+        if (GameMainTimer == 10 && !GS.Inst.Print_V && GS.Inst.Last_10Sec_Bet && !BetPlaced)
             BET_SEND();
         if (GameMainTimer <= 10)
             DISABLE_BUTTON_AFTER_10SEC(false);

@@ -263,7 +263,7 @@ public class Sorat_GameInfo : MonoBehaviour
     {
         Sorat_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory == false)
+        if (OpenedHistory == false && OpenedHistory_Result == false)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_SORAT_REPORT(true, TxtFrom_CAL.text, Txt_To_CAL.text));
         }
@@ -305,7 +305,7 @@ public class Sorat_GameInfo : MonoBehaviour
     {
         Sorat_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory == true)
+        if (OpenedHistory == true || OpenedHistory_Result == true)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.LUCKY_SORAT_GAME_HISTORY(false, "", ""));
         }

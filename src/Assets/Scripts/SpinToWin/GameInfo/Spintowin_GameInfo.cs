@@ -274,7 +274,7 @@ public class Spintowin_GameInfo : MonoBehaviour
 
         PreeLoader.Inst.Show();
 
-        if (!OpenedHistory)
+        if (!OpenedHistory && !OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_REPORT(true, TxtFrom_CAL.text, Txt_To_CAL.text));
         }
@@ -316,7 +316,7 @@ public class Spintowin_GameInfo : MonoBehaviour
     {
         Spintowin_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory)
+        if (OpenedHistory || OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_GAME_HISTORY(false, "", ""));
         }

@@ -238,7 +238,7 @@ public class Fun_GameInfo : MonoBehaviour
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (!OpenedHistory)
+        if (!OpenedHistory && !OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_REPORT(true, TxtFrom_CAL.text, Txt_To_CAL.text));
         }
@@ -277,7 +277,7 @@ public class Fun_GameInfo : MonoBehaviour
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
         PreeLoader.Inst.Show();
-        if (OpenedHistory)
+        if (OpenedHistory || OpenedHistory_Result)
         {
             SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_GAME_HISTORY(false, "", ""));
         }
