@@ -184,7 +184,7 @@ public abstract class Wheel_Manager : MonoBehaviour
         InvokeRepeating("Time_Count", 1f, 1f);
     }
 
-    // The betting countdown: the board closes at 10 s left, when the board's bet is sent unless tickets are printed.
+    // The betting countdown: the board closes at 10 s left, when the board's bet is sent unless tickets are printed or it is placed already.
     private void Time_Count()
     {
         GameMainTimer--;
