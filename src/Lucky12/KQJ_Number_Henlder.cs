@@ -52,7 +52,7 @@ public class KQJ_Number_Henlder : MonoBehaviour
 		else if(BoxType!="Column" && BoxType!="Row"){
 			if(float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)>0 && 
 				float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= Lucky12_Manager.Inst.Selected_Bet_Amount){
-				Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString())+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				Txt_MyBet.text = (int.Parse(Txt_MyBet.text)+Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
 				if(!Lucky12_Manager.Inst.Play_Plus){
 					Lucky12_Manager.Inst.TxtPlayChips.text = "0";
 					Lucky12_Manager.Inst.Play_Plus = true;
@@ -74,10 +74,10 @@ public class KQJ_Number_Henlder : MonoBehaviour
 			}
 		}
 
-		if(Txt_MyBet.text!="" && int.Parse(Txt_MyBet.text.ToString())>Lucky12_Manager.Inst.Selected_Bet_Amount){
+		if(Txt_MyBet.text!="" && int.Parse(Txt_MyBet.text)>Lucky12_Manager.Inst.Selected_Bet_Amount){
 			
 			if(BoxType!="Column" && BoxType!="Row"){
-				Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString())-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
+				Txt_MyBet.text = (int.Parse(Txt_MyBet.text)-Lucky12_Manager.Inst.Selected_Bet_Amount).ToString();
 
 				if(!Lucky12_Manager.Inst.Play_Plus){
 					Lucky12_Manager.Inst.TxtPlayChips.text = "0";
@@ -105,24 +105,23 @@ public class KQJ_Number_Henlder : MonoBehaviour
 	}
 	public void IM_DOUBLE(){
 
-		int Min_Bet_amount = 0;
+		int CurrentBetvalue = 0;
 		if(Txt_MyBet.text!=""){
 			
-			Min_Bet_amount = int.Parse(Txt_MyBet.text);
+			CurrentBetvalue = int.Parse(Txt_MyBet.text);
 		}
 
 		if(Txt_MyBet.text!="" && 
-			float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= Min_Bet_amount && 
-			int.Parse(Txt_MyBet.text.ToString())+int.Parse(Txt_MyBet.text.ToString()) <= 5000){
+			float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text) >= CurrentBetvalue && 
+			int.Parse(Txt_MyBet.text)+int.Parse(Txt_MyBet.text) <= 5000){
 
-			int Cal1 = int.Parse(Txt_MyBet.text);
-			Debug.Log ("C1 :"+Cal1);
-			Debug.Log ("C2 :"+Min_Bet_amount);
-			int Cal2 = Cal1+Min_Bet_amount;
-			Debug.Log ("SUM :"+Cal2);
-			Txt_MyBet.text = Cal2.ToString();
-			Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-Min_Bet_amount).ToString();
-			Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+Min_Bet_amount).ToString();
+			Debug.Log ("C1 :"+CurrentBetvalue);
+			Debug.Log ("C2 :"+CurrentBetvalue);
+			int SumValue = CurrentBetvalue+CurrentBetvalue;
+			Debug.Log ("SUM :"+SumValue);
+			Txt_MyBet.text = SumValue.ToString();
+			Lucky12_Manager.Inst.TxtTotalBalance.text = (float.Parse(Lucky12_Manager.Inst.TxtTotalBalance.text)-CurrentBetvalue).ToString();
+			Lucky12_Manager.Inst.TxtPlayChips.text = (int.Parse(Lucky12_Manager.Inst.TxtPlayChips.text)+CurrentBetvalue).ToString();
 		}
 
 

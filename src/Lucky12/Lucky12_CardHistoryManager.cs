@@ -24,29 +24,29 @@ public class Lucky12_CardHistoryManager : MonoBehaviour
 		for(int i=data.GetField("last_win_cards").Count;i>0;i--){
 			
 			DataCard = data.GetField("last_win_cards")[i-1].ToString().Trim(Casino_Config.Inst.trim_char_arry);
-			string[] SPlitArry = DataCard.Split(new char[] { '|' });
+			string[] card_history = DataCard.Split(new char[] { '|' });
 
 
-			string s_name = SPlitArry[0];
-			string X_val = SPlitArry[1];
-			string Time = SPlitArry[2];
+			string s_name = card_history[0];
+			string X_val = card_history[1];
+			string time = card_history[2];
 
 
 			string[] cardVal = s_name.Split(new char[] { '-' });
 
-			string cardName = cardVal[0];
+			string cardType = cardVal[0];
 			int cardNumber = int.Parse(cardVal[1]);
 			
-			if(cardName.Equals("c")){
+			if(cardType.Equals("c")){
 				HistCardType="C";
 			}
-			else if(cardName.Equals("f")){
+			else if(cardType.Equals("f")){
 				HistCardType="F";
 			}
-			else if(cardName.Equals("k")){
+			else if(cardType.Equals("k")){
 				HistCardType="B";
 			}
-			else if(cardName.Equals("l")){
+			else if(cardType.Equals("l")){
 				HistCardType="L";
 			}
 		
@@ -68,7 +68,7 @@ public class Lucky12_CardHistoryManager : MonoBehaviour
 			CardWIn_History_List[i-1].transform.GetChild(1).
 				GetComponent<Image>().sprite = Resources.Load<Sprite>("Cards/icon"+HistCardType);
 
-			CardWIn_History_List[i-1].GetComponent<Lucky12_HistoryCards>().Txt_Dr_Time.text = Time;
+			CardWIn_History_List[i-1].GetComponent<Lucky12_HistoryCards>().Txt_Dr_Time.text = time;
 			
 		if(GS.Inst.is_x_band){
 			CardWIn_History_List[i-1].GetComponent<Lucky12_HistoryCards>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/"+X_val));

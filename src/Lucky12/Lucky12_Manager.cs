@@ -198,7 +198,7 @@ public class Lucky12_Manager : MonoBehaviour
     {
         PreeLoader.Inst.Stop_Loader();
 
-        string __id = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        string gameState = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
         WinCard = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
@@ -234,34 +234,34 @@ public class Lucky12_Manager : MonoBehaviour
 
 
         string[] WIN_VAL = WinCard.Split('-');
-        string a = WIN_VAL[0];
-        int b = WIN_VAL.Length > 1 ? int.Parse(WIN_VAL[1]) : 0;
-        if (a.Equals("c"))
+        string cardType = WIN_VAL[0];
+        int cardNumber = WIN_VAL.Length > 1 ? int.Parse(WIN_VAL[1]) : 0;
+        if (cardType.Equals("c"))
         {
             WinCardType = "C";
         }
-        else if (a.Equals("f"))
+        else if (cardType.Equals("f"))
         {
             WinCardType = "F";
         }
-        else if (a.Equals("k"))
+        else if (cardType.Equals("k"))
         {
             WinCardType = "B";
         }
-        else if (a.Equals("l"))
+        else if (cardType.Equals("l"))
         {
             WinCardType = "L";
         }
 
-        if (b.Equals(11))
+        if (cardNumber.Equals(11))
         {
             WinCardName = "J";
         }
-        else if (b.Equals(12))
+        else if (cardNumber.Equals(12))
         {
             WinCardName = "Q";
         }
-        else if (b.Equals(13))
+        else if (cardNumber.Equals(13))
         {
             WinCardName = "K";
         }
@@ -271,7 +271,7 @@ public class Lucky12_Manager : MonoBehaviour
         Board_TEXT_DATA_SET();
         SET_SPIN_AT_START(WinCardType, WinCardName);
 
-        switch (__id)
+        switch (gameState)
         {
             case "game_timer_start":
                 GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
@@ -391,34 +391,34 @@ public class Lucky12_Manager : MonoBehaviour
         X_Value = data.GetField("reward").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
         string[] WIN_VAL = WinCard.Split('-');
-        string a = WIN_VAL[0];
-        int b = int.Parse(WIN_VAL[1]);
-        if (a.Equals("c"))
+        string cardType = WIN_VAL[0];
+        int cardNumber = int.Parse(WIN_VAL[1]);
+        if (cardType.Equals("c"))
         {
             WinCardType = "C";
         }
-        else if (a.Equals("f"))
+        else if (cardType.Equals("f"))
         {
             WinCardType = "F";
         }
-        else if (a.Equals("k"))
+        else if (cardType.Equals("k"))
         {
             WinCardType = "B";
         }
-        else if (a.Equals("l"))
+        else if (cardType.Equals("l"))
         {
             WinCardType = "L";
         }
 
-        if (b.Equals(11))
+        if (cardNumber.Equals(11))
         {
             WinCardName = "J";
         }
-        else if (b.Equals(12))
+        else if (cardNumber.Equals(12))
         {
             WinCardName = "Q";
         }
-        else if (b.Equals(13))
+        else if (cardNumber.Equals(13))
         {
             WinCardName = "K";
         }
@@ -431,7 +431,7 @@ public class Lucky12_Manager : MonoBehaviour
     {
         CenterWinCardName.sprite = Resources.Load<Sprite>("Cards/card" + WinCardName);
         CenterWinType.sprite = Resources.Load<Sprite>("Cards/icon" + WinCardType);
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
 
         if (GS.Inst.is_x_band)
         {
@@ -446,7 +446,7 @@ public class Lucky12_Manager : MonoBehaviour
     }
     public void ClOSE_SPINED_VALUE()
     {
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
     //WINNING_SCREEN
@@ -458,7 +458,7 @@ public class Lucky12_Manager : MonoBehaviour
         Lucky12_CardHistoryManager.Inst.SET_HISTO(data);
     }
 
-    //WINNING TRIGGERR
+    //WINNING TRIGGER
     internal void CONGO_WINNING(JSONObject data)
     {
         Lucky12_SoundManager.Inst.PlaySFX(2);
@@ -512,23 +512,23 @@ public class Lucky12_Manager : MonoBehaviour
     }
     bool Check_doubleUp()
     {
-        bool boolean = false;
+        bool canDouble = false;
 
-        float getTotalBet = 0;
+        float totalBet = 0;
         for (int a = 0; a < AllBox_LIST.Count; a++)
         {
             if (AllBox_LIST[a].Txt_MyBet.text != "")
             {
-                getTotalBet += float.Parse(AllBox_LIST[a].Txt_MyBet.text);
+                totalBet += float.Parse(AllBox_LIST[a].Txt_MyBet.text);
             }
         }
 
-        if (float.Parse(TxtTotalBalance.text) >= getTotalBet)
+        if (float.Parse(TxtTotalBalance.text) >= totalBet)
         {
-            boolean = true;
+            canDouble = true;
         }
 
-        return boolean;
+        return canDouble;
     }
 
 
@@ -580,10 +580,10 @@ public class Lucky12_Manager : MonoBehaviour
 
         JSONObject card_type = new JSONObject();
 
-        JSONObject la = new JSONObject();
-        JSONObject lac = new JSONObject();
-        la.Clear();
-        lac.Clear();
+        JSONObject lastChips = new JSONObject();
+        JSONObject lastBets = new JSONObject();
+        lastChips.Clear();
+        lastBets.Clear();
 
         for (int a = 0; a < AllBox_LIST.Count; a++)
         {
@@ -593,8 +593,8 @@ public class Lucky12_Manager : MonoBehaviour
 
                 AllBox_LIST[a].My_Last_BetValue = AllBox_LIST[a].Txt_MyBet.text;
 
-                la.Add(a);
-                lac.Add(AllBox_LIST[a].Txt_MyBet.text);
+                lastChips.Add(a);
+                lastBets.Add(AllBox_LIST[a].Txt_MyBet.text);
             }
         }
         if (card_type.ToString() != "null")
@@ -607,8 +607,8 @@ public class Lucky12_Manager : MonoBehaviour
             data.AddField("data", send_bet);
             data.AddField("AC", CHECK_AC());
             SocketHandler.Inst.SendData(data);
-            PlayerPrefs.SetString("lastChips12card_data", la.ToString());
-            PlayerPrefs.SetString("lastBet12card_data", lac.ToString());
+            PlayerPrefs.SetString("lastChips12card_data", lastChips.ToString());
+            PlayerPrefs.SetString("lastBet12card_data", lastBets.ToString());
             PlayerPrefs.SetString("lastWining12card", WinCard);
 
             Last_BETBOX_LIST.Clear();
@@ -645,16 +645,16 @@ public class Lucky12_Manager : MonoBehaviour
     bool CHECK_AC()
     {
         Lucky12_SoundManager.Inst.PlaySFX(0);
-        bool Action = false;
+        bool autoOn = false;
         if (Toggle_AC.isOn)
         {
-            Action = true;
+            autoOn = true;
         }
         else
         {
-            Action = false;
+            autoOn = false;
         }
-        return Action;
+        return autoOn;
     }
 
     internal void DISABLE_BUTTON_AFTER_10SEC(bool Enable_Disable)
@@ -730,9 +730,9 @@ public class Lucky12_Manager : MonoBehaviour
         }
     }
 
-    public void PLAY_LEBLE_HIDE(bool fl)
+    public void PLAY_LEBLE_HIDE(bool hide)
     {
-        if (fl)
+        if (hide)
         {
             for (int a = 0; a < Play_leble_List.Count; a++)
             {

@@ -82,11 +82,11 @@ public class AKQJ_Number_Henlder : MonoBehaviour {
 			}
 		}
 
-		if(Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text.ToString()) > Lucky16_Manager.Inst.Selected_Bet_Amount)
+		if(Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text) > Lucky16_Manager.Inst.Selected_Bet_Amount)
 		{
 			if(BoxType != "Column" && BoxType != "Row")
 			{
-				Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - Lucky16_Manager.Inst.Selected_Bet_Amount).ToString();
+				Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - Lucky16_Manager.Inst.Selected_Bet_Amount).ToString();
 				if (!Lucky16_Manager.Inst.Play_Plus) 
 				{
 					Lucky16_Manager.Inst.TxtPlayChips.text = "0";
@@ -116,12 +116,11 @@ public class AKQJ_Number_Henlder : MonoBehaviour {
 		{
 			CurrentBetvalue = int.Parse(Txt_MyBet.text);
 		}
-		if(Txt_MyBet.text != "" && float.Parse(Lucky16_Manager.Inst.TxtTotalBalance.text) >= CurrentBetvalue && int.Parse(Txt_MyBet.text.ToString()) + int.Parse(Txt_MyBet.text.ToString()) <= 5000)
+		if(Txt_MyBet.text != "" && float.Parse(Lucky16_Manager.Inst.TxtTotalBalance.text) >= CurrentBetvalue && int.Parse(Txt_MyBet.text) + int.Parse(Txt_MyBet.text) <= 5000)
 		{
-			int NewBetvalue = int.Parse(Txt_MyBet.text);
-			Debug.Log("C1 :"+ NewBetvalue);
+			Debug.Log("C1 :"+ CurrentBetvalue);
 			Debug.Log("C2 :"+ CurrentBetvalue);
-			int SumValue = NewBetvalue + CurrentBetvalue;
+			int SumValue = CurrentBetvalue + CurrentBetvalue;
 			Debug.Log("SUM :"+ SumValue);
 			Txt_MyBet.text = SumValue.ToString();
 			Lucky16_Manager.Inst.TxtTotalBalance.text = (float.Parse (Lucky16_Manager.Inst.TxtTotalBalance.text) - CurrentBetvalue).ToString ();

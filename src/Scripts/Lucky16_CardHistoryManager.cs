@@ -28,7 +28,7 @@ public class Lucky16_CardHistoryManager : MonoBehaviour
 			string time = Card_history[2];
 			string[] myCardData = CardData.Split('-');
 			string CardType = myCardData[0];
-			int CardName = int.Parse(myCardData[1]);
+			int CardNumber = int.Parse(myCardData[1]);
 
 			if(CardType.Equals("c"))
 			{
@@ -46,19 +46,19 @@ public class Lucky16_CardHistoryManager : MonoBehaviour
 			{
 				HistCardType = "L";
 			}
-			if (CardName.Equals(11))
+			if (CardNumber.Equals(11))
 			{
 				HistCardName = "J";
 			}
-			else if(CardName.Equals(12))
+			else if(CardNumber.Equals(12))
 			{
 				HistCardName = "Q";
 			}
-			else if(CardName.Equals(13))
+			else if(CardNumber.Equals(13))
 			{
 				HistCardName = "K";
 			}
-			else if(CardName.Equals(14))
+			else if(CardNumber.Equals(14))
 			{
 				HistCardName = "A";
 			}

@@ -54,7 +54,7 @@ public class Lucky16_Manager : MonoBehaviour
     public Button BTN_DOUBLE;
     public Button BTN_BET;
 
-    [SerializeField] List<AKQJ_Number_Henlder> Last_BETBOX_LIST; //For Rpeat 
+    [SerializeField] List<AKQJ_Number_Henlder> Last_BETBOX_LIST; //For Repeat
 
 
     public double TotalWin_Chips = 0;
@@ -290,13 +290,13 @@ public class Lucky16_Manager : MonoBehaviour
             if (PlayerPrefs.HasKey("lastChips16card_data"))
             {
 
-                JSONObject jSONObject2 = new JSONObject(PlayerPrefs.GetString("lastChips16card_data"));
-                JSONObject jSONObject3 = new JSONObject(PlayerPrefs.GetString("lastBet16card_data"));
+                JSONObject lastChips = new JSONObject(PlayerPrefs.GetString("lastChips16card_data"));
+                JSONObject lastBets = new JSONObject(PlayerPrefs.GetString("lastBet16card_data"));
                 Last_BETBOX_LIST.Clear();
-                for (int j = 0; j < jSONObject2.Count; j++)
+                for (int j = 0; j < lastChips.Count; j++)
                 {
-                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(jSONObject2[j].ToString())]);
-                    Last_BETBOX_LIST[j].My_Last_BetValue = jSONObject3[j].ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                    Last_BETBOX_LIST.Add(AllBox_LIST[int.Parse(lastChips[j].ToString())]);
+                    Last_BETBOX_LIST[j].My_Last_BetValue = lastBets[j].ToString().Trim(Casino_Config.Inst.trim_char_arry);
                 }
                 TxtPlayChips.text = "0";
                 for (int j = 0; j < Last_BETBOX_LIST.Count; j++)
@@ -417,7 +417,7 @@ public class Lucky16_Manager : MonoBehaviour
     {
         CenterWinCardName.sprite = Resources.Load<Sprite>("Cards/card" + WinCardName);
         CenterWinType.sprite = Resources.Load<Sprite>("Cards/icon" + WinCardType);
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
 
         if (GS.Inst.is_x_band)
         {
@@ -434,7 +434,7 @@ public class Lucky16_Manager : MonoBehaviour
 
     public void ClOSE_SPINED_VALUE()
     {
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
     //Winning
@@ -477,22 +477,22 @@ public class Lucky16_Manager : MonoBehaviour
 
     bool Check_doubleUp()
     {
-        bool Am_fl = false;
-        float Am = 0f;
+        bool canDouble = false;
+        float totalBet = 0f;
         for (int i = 0; i < AllBox_LIST.Count; i++)
         {
             if (AllBox_LIST[i].Txt_MyBet.text != "")
             {
-                Am = Am + float.Parse(AllBox_LIST[i].Txt_MyBet.text);
+                totalBet = totalBet + float.Parse(AllBox_LIST[i].Txt_MyBet.text);
             }
         }
 
-        if (float.Parse(TxtTotalBalance.text) >= Am)
+        if (float.Parse(TxtTotalBalance.text) >= totalBet)
         {
-            Am_fl = true;
+            canDouble = true;
         }
 
-        return Am_fl;
+        return canDouble;
     }
 
     public void CLICK_CLEAR()
@@ -538,9 +538,9 @@ public class Lucky16_Manager : MonoBehaviour
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
 
-        JSONObject jSONObject = new JSONObject();
-        JSONObject jSONObject2 = new JSONObject();
-        JSONObject jSONObject3 = new JSONObject();
+        JSONObject data = new JSONObject();
+        JSONObject send_bet = new JSONObject();
+        JSONObject card_type = new JSONObject();
 
         JSONObject LastChip_LIST = new JSONObject();
         JSONObject Last_BET_LIST = new JSONObject();
@@ -550,26 +550,26 @@ public class Lucky16_Manager : MonoBehaviour
         {
             if (AllBox_LIST[i].Txt_MyBet.text != "" && AllBox_LIST[i].BoxType != "Row" && AllBox_LIST[i].BoxType != "Column")
             {
-                jSONObject3.AddField(AllBox_LIST[i].BoxType, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
+                card_type.AddField(AllBox_LIST[i].BoxType, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                 AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                 LastChip_LIST.Add(i);
                 Last_BET_LIST.Add(AllBox_LIST[i].Txt_MyBet.text);
             }
         }
 
-        if (jSONObject3.ToString() != "null")
+        if (card_type.ToString() != "null")
         {
 
 
-            jSONObject.AddField("en", "LUCKY_CARD_PLACE_BET");
-            jSONObject.AddField("_id", GS.Inst._userData.Id);
-            jSONObject2.AddField("card_details", jSONObject3);
+            data.AddField("en", "LUCKY_CARD_PLACE_BET");
+            data.AddField("_id", GS.Inst._userData.Id);
+            send_bet.AddField("card_details", card_type);
 
-            jSONObject.AddField("data", jSONObject2);
-            jSONObject.AddField("AC", CHECK_AC());
+            data.AddField("data", send_bet);
+            data.AddField("AC", CHECK_AC());
 
 
-            SocketHandler.Inst.SendData(jSONObject);
+            SocketHandler.Inst.SendData(data);
 
             PlayerPrefs.SetString("lastChips16card_data", LastChip_LIST.ToString());
             PlayerPrefs.SetString("lastBet16card_data", Last_BET_LIST.ToString());
@@ -617,16 +617,16 @@ public class Lucky16_Manager : MonoBehaviour
     private bool CHECK_AC()
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
-        bool BOOLEAN = false;
+        bool autoOn = false;
         if (Toggle_AC.isOn)
         {
-            BOOLEAN = true;
+            autoOn = true;
         }
         else
         {
-            BOOLEAN = false;
+            autoOn = false;
         }
-        return BOOLEAN;
+        return autoOn;
     }
 
 
@@ -703,9 +703,9 @@ public class Lucky16_Manager : MonoBehaviour
         }
     }
 
-    public void PLAY_LEBLE_HIDE(bool fl)
+    public void PLAY_LEBLE_HIDE(bool hide)
     {
-        if (fl)
+        if (hide)
         {
             for (int i = 0; i < Play_leble_List.Count; i++)
             {
