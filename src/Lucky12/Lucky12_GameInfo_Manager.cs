@@ -53,9 +53,9 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 	{
 		Inst = this;
 
-		DateTime dtme = DateTime.Now;
+		DateTime today = DateTime.Now;
 
-		TxtFrom_CAL.text = Txt_To_CAL.text = dtme.ToString("d/M/yyyy");
+		TxtFrom_CAL.text = Txt_To_CAL.text = today.ToString("d/M/yyyy");
 
 	}
 
@@ -84,20 +84,20 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 
 			for(int i=0;i<data.GetField("game_lists").Count;i++){
 
-				GameObject _inst = Instantiate(PFB_GAME_HIST,GameObject.Find("Game_InfoContent").transform);
-				JunkList.Add(_inst);
-				_inst.GetComponent<PFB_12INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+				GameObject row = Instantiate(PFB_GAME_HIST,GameObject.Find("Game_InfoContent").transform);
+				JunkList.Add(row);
+				row.GetComponent<PFB_12INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
 				if(i.Equals(0)){
-					_inst.GetComponent<PFB_12INFO_HISTORY>().ON_ROW_Click();
+					row.GetComponent<PFB_12INFO_HISTORY>().ON_ROW_Click();
 				}
 			}
 		}
 		else{
 			for(int i=0;i<data.GetField("game_lists").Count;i++){
 
-				GameObject _inst = Instantiate(PFB_GAME_RESULT,GameObject.Find("Game_InfoContent").transform);
-				JunkList.Add(_inst);
-				_inst.GetComponent<Lucky12_Result_History>().SET_DATA(data.GetField("game_lists")[i]);
+				GameObject row = Instantiate(PFB_GAME_RESULT,GameObject.Find("Game_InfoContent").transform);
+				JunkList.Add(row);
+				row.GetComponent<Lucky12_Result_History>().SET_DATA(data.GetField("game_lists")[i]);
 			}
 		}
 
@@ -111,9 +111,9 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 	
 		for(int i=0;i<data.GetField("game_lists").Count;i++){
 
-				GameObject _inst = Instantiate(PFB_GAME_REPORT,GameObject.Find("Game_InfoContent").transform);
-				JunkList.Add(_inst);
-				_inst.GetComponent<PFB_12ReportList>().SET_DATA(data.GetField("game_lists")[i]);
+				GameObject row = Instantiate(PFB_GAME_REPORT,GameObject.Find("Game_InfoContent").transform);
+				JunkList.Add(row);
+				row.GetComponent<PFB_12ReportList>().SET_DATA(data.GetField("game_lists")[i]);
 				if(i.Equals(0)){
 					RePrint_ReportData = data.GetField("game_lists")[i];
 				}
@@ -298,7 +298,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 
 	public void OPEN_FULL_DETAILS(){
 		Lucky12_SoundManager.Inst.PlaySFX(0);
-		GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+		GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
 	}
 
 	public void SET_DetailsPAGE(string ticketid,string gameid,string totplayed,Sprite resultName,Sprite resultIcon,string mainWon,JSONObject Data){
@@ -314,7 +314,7 @@ public class Lucky12_GameInfo_Manager : MonoBehaviour
 	}
 	public void CLOSE_DETAILS_POP(){
 		Lucky12_SoundManager.Inst.PlaySFX(0);
-		GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject,0.3f);
+		GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"),0.3f);
 	}
 
 

@@ -47,8 +47,8 @@ public class HomeHendler : MonoBehaviour
     {
         Inst = this;
         PreeLoader.Inst.Stop_Loader();
-        DateTime date1 = DateTime.Now;
-        TxtFrom_CAL.text = Txt_To_CAL.text = date1.Day.ToString() + "/" + date1.Month.ToString() + "/" + date1.Year.ToString();
+        DateTime today = DateTime.Now;
+        TxtFrom_CAL.text = Txt_To_CAL.text = today.Day.ToString() + "/" + today.Month.ToString() + "/" + today.Year.ToString();
 
         stop_welcomAnim();
         TxtUserName.text = "," + GS.Inst._userData.Name;
@@ -76,7 +76,7 @@ public class HomeHendler : MonoBehaviour
 
     void stop_welcomAnim()
     {
-        GameObject.Find("PlayWelcomVideoFrame").gameObject.SetActive(false);
+        GameObject.Find("PlayWelcomVideoFrame").SetActive(false);
     }
 
     void BTN_LuckyCard_16()

@@ -243,16 +243,16 @@ public class SocketEventReceiver : MonoBehaviour
 
 
             #region   --------------------------- Lucky 16 Cards Manager ------------------------- //
-            case "LUCKY_CARD_GAME_INFO":            // get all game date ondra and start game
+            case "LUCKY_CARD_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "16LuckyCards";
                 Lucky16_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "LUCKY_CARD_INIT_GAME":            // get game date ondra and start game
+            case "LUCKY_CARD_INIT_GAME":            // get game data and start game
                 Lucky16_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "LUCKY_CARD_GAME_TIMER_START":         // get game date ondra and start game
+            case "LUCKY_CARD_GAME_TIMER_START":         // get game data and start game
                 Lucky16_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Lucky16_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -278,7 +278,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "LUCKY_CARD_START_SPIN":           // show Animation and set boollett for conition
+            case "LUCKY_CARD_START_SPIN":           // show Animation and set boolean for condition
                 Lucky16_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -384,21 +384,21 @@ public class SocketEventReceiver : MonoBehaviour
 
 
             #region   --------------------------- DoubleChance Manager ------------------------- //
-            case "TRIPLE_GAME_INFO":            // get all game date ondra and start game
+            case "TRIPLE_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "DoubleChance";
                 DoubleChanceHendler.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "TRIPLE_START_SPIN":           // show Animation and set boollett for conition
+            case "TRIPLE_START_SPIN":           // show Animation and set boolean for condition
                 DoubleChanceHendler.Inst.START_SPIN(data);
                 break;
 
-            case "TRIPLE_GAME_TIMER_START":         // get game date ondra and start game
+            case "TRIPLE_GAME_TIMER_START":         // get game data and start game
                 DoubleChanceHendler.Inst.TxtAdminText.text = "Timer Strarted";
                 DoubleChanceHendler.Inst.START_MAIN_TIMER(data);
                 break;
 
-            case "TRIPLE_INIT_GAME":            // get game date ondra and start game
+            case "TRIPLE_INIT_GAME":            // get game data and start game
                 DoubleChanceHendler.Inst.START_NEW_ROUND(data);
                 break;
 
@@ -514,7 +514,7 @@ public class SocketEventReceiver : MonoBehaviour
 
 
             #region   --------------------------- 12 Lucky Cards Manager ------------------------- //
-            case "LUCKY_CARD_12_GAME_INFO":            // get all game date ondra and start game
+            case "LUCKY_CARD_12_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "12LuckyCards";
                 Lucky12_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
@@ -549,7 +549,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "LUCKY_CARD_12_START_SPIN":           // show Animation and set boollett for conition
+            case "LUCKY_CARD_12_START_SPIN":           // show Animation and set boolean for condition
                 Lucky12_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -655,16 +655,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Roullate00_Manager ------------------------- //
 
-            case "ROULETTE_GAME_INFO":            // get all game date ondra and start game
+            case "ROULETTE_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "Roulate_00";
                 Roullate00_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "ROULETTE_INIT_GAME":            // get game date ondra and start game
+            case "ROULETTE_INIT_GAME":            // get game data and start game
                 Roullate00_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "ROULETTE_GAME_TIMER_START":         // get game date ondra and start game
+            case "ROULETTE_GAME_TIMER_START":         // get game data and start game
                 Roullate00_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Roullate00_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -690,7 +690,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "ROULETTE_START_SPIN":           // show Animation and set boollett for conition
+            case "ROULETTE_START_SPIN":           // show Animation and set boolean for condition
                 Roullate00_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -809,16 +809,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Roullate_0_Manager ------------------------- //
 
-            case "ROULETTE_ZERO_GAME_INFO":            // get all game date ondra and start game
+            case "ROULETTE_ZERO_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "Roulate_0";
                 Roullate_0_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "ROULETTE_ZERO_INIT_GAME":            // get game date ondra and start game
+            case "ROULETTE_ZERO_INIT_GAME":            // get game data and start game
                 Roullate_0_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "ROULETTE_ZERO_GAME_TIMER_START":         // get game date ondra and start game
+            case "ROULETTE_ZERO_GAME_TIMER_START":         // get game data and start game
                 Roullate_0_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Roullate_0_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -841,7 +841,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "ROULETTE_ZERO_START_SPIN":           // show Animation and set boollett for conition
+            case "ROULETTE_ZERO_START_SPIN":           // show Animation and set boolean for condition
                 Roullate_0_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -959,16 +959,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Roullate_Mini_Manager ------------------------- //
 
-            case "ROULETTE_ZERO_3D_GAME_INFO":            // get all game date ondra and start game
+            case "ROULETTE_ZERO_3D_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "Roulate_Mini";
                 Roullate_Mini_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "ROULETTE_ZERO_3D_INIT_GAME":            // get game date ondra and start game
+            case "ROULETTE_ZERO_3D_INIT_GAME":            // get game data and start game
                 Roullate_Mini_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "ROULETTE_ZERO_3D_GAME_TIMER_START":         // get game date ondra and start game
+            case "ROULETTE_ZERO_3D_GAME_TIMER_START":         // get game data and start game
                 Roullate_Mini_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Roullate_Mini_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -991,7 +991,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "ROULETTE_ZERO_3D_START_SPIN":           // show Animation and set boollett for conition
+            case "ROULETTE_ZERO_3D_START_SPIN":           // show Animation and set boolean for condition
                 Roullate_Mini_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -1108,16 +1108,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- EU_Manager ------------------------- //
 
-            case "ROULETTE_EUROPEAN_GAME_INFO":            // get all game date ondra and start game
+            case "ROULETTE_EUROPEAN_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "European_Roullate";
                 EU_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "ROULETTE_EUROPEAN_INIT_GAME":            // get game date ondra and start game
+            case "ROULETTE_EUROPEAN_INIT_GAME":            // get game data and start game
                 EU_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "ROULETTE_EUROPEAN_GAME_TIMER_START":         // get game date ondra and start game
+            case "ROULETTE_EUROPEAN_GAME_TIMER_START":         // get game data and start game
                 EU_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 EU_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -1140,7 +1140,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "ROULETTE_EUROPEAN_START_SPIN":           // show Animation and set boollett for conition
+            case "ROULETTE_EUROPEAN_START_SPIN":           // show Animation and set boolean for condition
                 EU_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -1257,16 +1257,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Spintowin_Manager ------------------------- //
 
-            case "SINGLE_CHANCE_GAME_INFO":            // get all game date ondra and start game
+            case "SINGLE_CHANCE_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "SpinToWin";
                 Spintowin_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "SINGLE_CHANCE_INIT_GAME":            // get game date ondra and start game
+            case "SINGLE_CHANCE_INIT_GAME":            // get game data and start game
                 Spintowin_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "SINGLE_CHANCE_GAME_TIMER_START":         // get game date ondra and start game
+            case "SINGLE_CHANCE_GAME_TIMER_START":         // get game data and start game
                 Spintowin_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Spintowin_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -1291,7 +1291,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "SINGLE_CHANCE_START_SPIN":           // show Animation and set boollett for conition
+            case "SINGLE_CHANCE_START_SPIN":           // show Animation and set boolean for condition
                 Spintowin_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -1402,16 +1402,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Fun_Manager ------------------------- //
 
-            case "SINGLE_CHANCE_3D_GAME_INFO":            // get all game date ondra and start game
+            case "SINGLE_CHANCE_3D_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "FunTarget";
                 Fun_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "SINGLE_CHANCE_3D_INIT_GAME":            // get game date ondra and start game
+            case "SINGLE_CHANCE_3D_INIT_GAME":            // get game data and start game
                 Fun_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "SINGLE_CHANCE_3D_GAME_TIMER_START":         // get game date ondra and start game
+            case "SINGLE_CHANCE_3D_GAME_TIMER_START":         // get game data and start game
                 Fun_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Fun_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -1438,7 +1438,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "SINGLE_CHANCE_3D_START_SPIN":           // show Animation and set boollett for conition
+            case "SINGLE_CHANCE_3D_START_SPIN":           // show Animation and set boolean for condition
                 Fun_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -1554,16 +1554,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- UB_Manager ------------------------- //
 
-            case "ANDAR_BAHAR_GAME_INFO":            // get all game date ondra and start game
+            case "ANDAR_BAHAR_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "UndeBahar";
                 UB_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "ANDAR_BAHAR_INIT_GAME":            // get game date ondra and start game
+            case "ANDAR_BAHAR_INIT_GAME":            // get game data and start game
                 UB_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "ANDAR_BAHAR_GAME_TIMER_START":         // get game date ondra and start game
+            case "ANDAR_BAHAR_GAME_TIMER_START":         // get game data and start game
                 UB_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 UB_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -1587,7 +1587,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "ANDAR_BAHAR_START_SPIN":           // show Animation and set boollett for conition
+            case "ANDAR_BAHAR_START_SPIN":           // show Animation and set boolean for condition
                 UB_Manager.Inst.START_SPIN(data);
                 break;
 
@@ -1703,16 +1703,16 @@ public class SocketEventReceiver : MonoBehaviour
 
             #region   --------------------------- Sorat_Manager ------------------------- //
 
-            case "LUCKY_SORAT_GAME_INFO":            // get all game date ondra and start game
+            case "LUCKY_SORAT_GAME_INFO":            // get all game data and start game
                 GS.Inst.LastScene_name = "Sorat";
                 Sorat_Manager.Inst.JOIN_OLD_GAME(data);
                 break;
 
-            case "LUCKY_SORAT_INIT_GAME":            // get game date ondra and start game
+            case "LUCKY_SORAT_INIT_GAME":            // get game data and start game
                 Sorat_Manager.Inst.START_NEW_ROUND(data);
                 break;
 
-            case "LUCKY_SORAT_GAME_TIMER_START":         // get game date ondra and start game
+            case "LUCKY_SORAT_GAME_TIMER_START":         // get game data and start game
                 Sorat_Manager.Inst.TxtAdminText.text = "Timer Strarted";
                 Sorat_Manager.Inst.START_MAIN_TIMER(data);
                 break;
@@ -1738,7 +1738,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
 
-            case "LUCKY_SORAT_START_SPIN":           // show Animation and set boollett for conition
+            case "LUCKY_SORAT_START_SPIN":           // show Animation and set boolean for condition
                 Sorat_Manager.Inst.START_SPIN(data);
                 break;
 

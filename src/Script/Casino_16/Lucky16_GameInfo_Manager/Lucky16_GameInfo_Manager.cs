@@ -36,8 +36,8 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     void Start()
     {
         Inst = this;
-        System.DateTime s = System.DateTime.Now;
-        TxtFrom_CAL.text = Txt_To_CAL.text = s.ToString("d/M/yyyy");
+        System.DateTime today = System.DateTime.Now;
+        TxtFrom_CAL.text = Txt_To_CAL.text = today.ToString("d/M/yyyy");
 
     }
 
@@ -68,20 +68,20 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         {
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
-                GameObject damageText = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-                JunkList.Add(damageText);
-                damageText.GetComponent<PFB_16INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
+                GameObject row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+                JunkList.Add(row);
+                row.GetComponent<PFB_16INFO_HISTORY>().SET_DATA(data.GetField("game_lists")[i]);
 
-                if (i.Equals(0)) { damageText.GetComponent<PFB_16INFO_HISTORY>().ON_ROW_Click(); }
+                if (i.Equals(0)) { row.GetComponent<PFB_16INFO_HISTORY>().ON_ROW_Click(); }
             }
         }
         else
         {
             for (int i = 0; i < data.GetField("game_lists").Count; i++)
             {
-                GameObject damageText = Instantiate(PFB_GAME_RESULT, GameObject.Find("Game_InfoContent").transform);
-                JunkList.Add(damageText);
-                damageText.GetComponent<Lucky16_History_Result>().SET_DATA(data.GetField("game_lists")[i]);
+                GameObject row = Instantiate(PFB_GAME_RESULT, GameObject.Find("Game_InfoContent").transform);
+                JunkList.Add(row);
+                row.GetComponent<Lucky16_History_Result>().SET_DATA(data.GetField("game_lists")[i]);
             }
         }
         Scroll_START();
@@ -94,9 +94,9 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
         for (int i = 0; i < data.GetField("game_lists").Count; i++)
         {
-            GameObject damageText = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(damageText);
-            damageText.GetComponent<PFB_16ReportList>().SET_DATA(data.GetField("game_lists")[i]);
+            GameObject row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<PFB_16ReportList>().SET_DATA(data.GetField("game_lists")[i]);
 
             if (i.Equals(0))
             {
@@ -300,7 +300,7 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed,
@@ -318,6 +318,6 @@ public class Lucky16_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Lucky16_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"), 0.3f);
     }
 }

@@ -532,7 +532,7 @@ public class SocketEventManager : MonoBehaviour
         obj.AddField("data", data);
         return obj;
     }
-    internal JSONObject LROULETTE0_REPEAT_BET()
+    internal JSONObject ROULETTE0_REPEAT_BET()
     {
         JSONObject obj = new JSONObject();
         obj.AddField("en", "ROULETTE_ZERO_REPEAT_BET");
