@@ -30,17 +30,17 @@ public class Lucky12Card_Bet_Selection_Controller : MonoBehaviour,IPointerEnterH
 	}
 
 	public void ON_Box_Click(){
-		Lucky12_EventSetup.SelectedBET_16Card(MyBetSelected);
+		Lucky12_EventSetup.SelectedBET_12Card(MyBetSelected);
 	}
 
 	void OnEnable()
 	{
-		Lucky12_EventSetup.BetSelect_16Card += IM_SELECTED;
+		Lucky12_EventSetup.BetSelect_12Card += IM_SELECTED;
 	}
 
 	void OnDisable()
 	{
-		Lucky12_EventSetup.BetSelect_16Card -= IM_SELECTED;
+		Lucky12_EventSetup.BetSelect_12Card -= IM_SELECTED;
 	}
 
 	public void IM_SELECTED(string name){

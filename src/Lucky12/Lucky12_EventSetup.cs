@@ -17,7 +17,7 @@ public class Lucky12_EventSetup : MonoBehaviour
 	public static event Action<string> Game_History_Row_Selected;
 	public static event Action<string> Game_Report_Row_Selected;
 
-	public static event Action<string> BetSelect_16Card;
+	public static event Action<string> BetSelect_12Card;
 
 	public static void SELECTED_HISTORY_ROW(string nameselected){
 		if(Game_History_Row_Selected!=null)
@@ -33,10 +33,10 @@ public class Lucky12_EventSetup : MonoBehaviour
 		}
 	}
 
-	public static void SelectedBET_16Card(string nameselected){
-		if(BetSelect_16Card!=null)
+	public static void SelectedBET_12Card(string nameselected){
+		if(BetSelect_12Card!=null)
 		{
-			BetSelect_16Card(nameselected);
+			BetSelect_12Card(nameselected);
 		}
 	}
 
@@ -46,7 +46,7 @@ public class Lucky12_EventSetup : MonoBehaviour
 		Game_Report_Row_Selected = null;
 	}
 	public void BET_SYSTEM_CLEAR(){
-		BetSelect_16Card = null;
+		BetSelect_12Card = null;
 	}
 
 }

@@ -24,38 +24,38 @@ public class Lucky12_Result_History : MonoBehaviour
 		if (CARD_VAL != "")
 		{
 			string[] WIN_VAL = CARD_VAL.Split('-');
-			string a = WIN_VAL[0];
-			int b = int.Parse(WIN_VAL[1]);
-			if (b.Equals(11))
+			string cardType = WIN_VAL[0];
+			int cardNumber = int.Parse(WIN_VAL[1]);
+			if (cardNumber.Equals(11))
 			{
 				c_name = "J";
 			}
-			else if (b.Equals(12))
+			else if (cardNumber.Equals(12))
 			{
 				c_name = "Q";
 			}
-			else if (b.Equals(13))
+			else if (cardNumber.Equals(13))
 			{
 				c_name = "K";
 			}
-			else if (b.Equals(14))
+			else if (cardNumber.Equals(14))
 			{
 				c_name = "A";
 			}
 
-			if (a.Equals("c"))
+			if (cardType.Equals("c"))
 			{
 				c_type = "C";
 			}
-			else if (a.Equals("f"))
+			else if (cardType.Equals("f"))
 			{
 				c_type = "F";
 			}
-			else if (a.Equals("k"))
+			else if (cardType.Equals("k"))
 			{
 				c_type = "B";
 			}
-			else if (a.Equals("l"))
+			else if (cardType.Equals("l"))
 			{
 				c_type = "L";
 			}
@@ -67,7 +67,7 @@ public class Lucky12_Result_History : MonoBehaviour
 		}
 
 
-		int Roun_Status = int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+		int.Parse(data.GetField("status").ToString().Trim(Casino_Config.Inst.trim_char_arry));
 
 		Txt_Drow_TIme.text = data.GetField("draw_date").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 		_id = data.GetField("_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);

@@ -81,11 +81,11 @@ public class Lucky12_SoundManager : MonoBehaviour
 		}
 	}
 
-	internal void MuteUnmuteAudio(bool tag)
+	internal void MuteUnmuteAudio(bool mute)
 	{
-		BGAudio.mute = tag;
-		SFXAudio.mute = tag;
-		SFXAdio_spin.mute = tag;
+		BGAudio.mute = mute;
+		SFXAudio.mute = mute;
+		SFXAdio_spin.mute = mute;
 	}
 
 }

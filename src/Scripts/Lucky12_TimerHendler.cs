@@ -87,7 +87,7 @@ public class Lucky12_TimerHendler : MonoBehaviour {
 		}
 		else
 		{
-			TXT_Timer_Counter.text = 0.ToString();
+			TXT_Timer_Counter.text = "0";
 			CancelInvoke ("Time_Count");
 		}
 	}
@@ -95,7 +95,7 @@ public class Lucky12_TimerHendler : MonoBehaviour {
 	public void reset_turn_timer()
 	{
 		CancelInvoke ("Time_Count");
-		TXT_Timer_Counter.text = 0.ToString();
+		TXT_Timer_Counter.text = "0";
 		Timer_flag = false;
 		check = false;
 		FillerIMG.fillAmount = 0f;

@@ -82,14 +82,14 @@ public class PFB_16INFO_HISTORY : MonoBehaviour
 		{
 			string[] card_arry = my_card.Split ('-');
 			string card_type = card_arry [0];
-			int card_name = int.Parse (card_arry [1]);
-			if (card_name.Equals (11)) {
+			int card_number = int.Parse (card_arry [1]);
+			if (card_number.Equals (11)) {
 				c_name = "J";
-			} else if (card_name.Equals (12)) {
+			} else if (card_number.Equals (12)) {
 				c_name = "Q";
-			} else if (card_name.Equals (13)) {
+			} else if (card_number.Equals (13)) {
 				c_name = "K";
-			} else if (card_name.Equals (14)) {
+			} else if (card_number.Equals (14)) {
 				c_name = "A";
 			}
 
