@@ -17,11 +17,11 @@ public class Lucky12_HistoryCards : MonoBehaviour
 	}
 
 	public void OPEN_X_IMAGE(Sprite sprite_IMG){
-		this.transform.GetChild(2).transform.localScale = Vector3.one;
+		this.transform.GetChild(2).localScale = Vector3.one;
 		MyXImage.sprite= sprite_IMG;
 	}
 
 	public void HIDE_X_IMAGE(){
-		this.transform.GetChild(2).transform.localScale = Vector3.zero;
+		this.transform.GetChild(2).localScale = Vector3.zero;
 	}
 }

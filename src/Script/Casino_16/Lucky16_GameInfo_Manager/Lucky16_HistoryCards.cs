@@ -19,13 +19,13 @@ public class Lucky16_HistoryCards : MonoBehaviour
 
     public void OPEN_X_IMAGE(Sprite sprite_IMG)
     {
-        transform.GetChild(2).transform.localScale = Vector3.one;
+        transform.GetChild(2).localScale = Vector3.one;
         MyXImage.sprite = sprite_IMG;
     }
 
     public void HIDE_X_IMAGE()
     {
-        transform.GetChild(2).transform.localScale = Vector3.zero;
+        transform.GetChild(2).localScale = Vector3.zero;
     }
 
 
