@@ -82,7 +82,7 @@ public class DoubleChanceHendler : MonoBehaviour
     float timer;
     public float holdTime = .4f;
     Coroutine _coroutine;
-    bool held = true, held1 = true;
+    bool leftReleased = true, rightReleased = true;
     public bool Play_Plus, Take, BetPlaced;
 
     float startTime;
@@ -159,11 +159,11 @@ public class DoubleChanceHendler : MonoBehaviour
     {
         if (CLICK_ACTION && !Take && Tripple_GameInfoManager.Inst.transform.localScale.x <= 0f)
         {
-            if (Input.GetMouseButtonDown(0) && held)//For Left mouse btn
+            if (Input.GetMouseButtonDown(0) && leftReleased)//For Left mouse btn
             {
                 startTime = Time.time;
                 timer = startTime;
-                held = false;
+                leftReleased = false;
 
                 Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
                 RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
@@ -177,11 +177,11 @@ public class DoubleChanceHendler : MonoBehaviour
                     }
                 }
             }
-            if (Input.GetMouseButtonDown(1) && held1)//For Trigger mouse btn
+            if (Input.GetMouseButtonDown(1) && rightReleased)//For Right mouse btn
             {
                 startTime = Time.time;
                 timer = startTime;
-                held1 = false;
+                rightReleased = false;
                 Box_Blank = true;
                 Vector2 touchPos = new Vector2(Camera.main.ScreenToWorldPoint(Input.mousePosition).x, Camera.main.ScreenToWorldPoint(Input.mousePosition).y);
                 RaycastHit2D hit = Physics2D.Raycast(touchPos, Vector2.zero);
@@ -204,7 +204,7 @@ public class DoubleChanceHendler : MonoBehaviour
                 }
             }
 
-            if (Input.GetKey(KeyCode.Mouse0) && held == false)//Hold to
+            if (Input.GetKey(KeyCode.Mouse0) && leftReleased == false)//Hold to
             {
                 timer += Time.deltaTime;
                 if (timer > startTime + holdTime)
@@ -223,7 +223,7 @@ public class DoubleChanceHendler : MonoBehaviour
                 }
             }
 
-            if (Input.GetKey(KeyCode.Mouse1) && held1 == false)//Hold to
+            if (Input.GetKey(KeyCode.Mouse1) && rightReleased == false)//Hold to
             {
                 timer += Time.deltaTime;
                 if (timer > startTime + holdTime)
@@ -253,12 +253,12 @@ public class DoubleChanceHendler : MonoBehaviour
 
             if (Input.GetMouseButtonUp(0))//Left click is up
             {
-                held = true;
+                leftReleased = true;
             }
 
             if (Input.GetMouseButtonUp(1))//Right click is up
             {
-                held1 = true;
+                rightReleased = true;
             }
         }
         else
@@ -285,7 +285,7 @@ public class DoubleChanceHendler : MonoBehaviour
         PreeLoader.Inst.Stop_Loader();
 
         Take = false;
-        var msg = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        var gameState = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GS.Inst._userData.TotalChips = double.Parse(data.GetField("total_wallet").ToString().Trim(Casino_Config.Inst.trim_char_arry));
         TotalPlay_Chips = double.Parse(data.GetField("user_total_bet").ToString().Trim(Casino_Config.Inst.trim_char_arry));
@@ -323,13 +323,13 @@ public class DoubleChanceHendler : MonoBehaviour
                     WinCard = PlayerPrefs.GetString("lastWiningTRP");
                 }
                 //Last winning data store
-                JSONObject JS = new JSONObject(PlayerPrefs.GetString("LastHistTRP_Data"));
-                if (JS != null)
+                JSONObject lastHistory = new JSONObject(PlayerPrefs.GetString("LastHistTRP_Data"));
+                if (lastHistory != null)
                 {
                     SET_SPIN_AT_START();
                     SHOW_SPINED_VALUE();
                     SET_WIN_BOX_STAR();
-                    Tripple_WinHistoryManager.Inst.Playing_History_SET(JS);
+                    Tripple_WinHistoryManager.Inst.Playing_History_SET(lastHistory);
                 }
                 else
                 {
@@ -350,7 +350,7 @@ public class DoubleChanceHendler : MonoBehaviour
             }
         }
 
-        switch (msg)
+        switch (gameState)
         {
             case "game_timer_start":
                 GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
@@ -554,10 +554,10 @@ public class DoubleChanceHendler : MonoBehaviour
 
     public void SET_SPIN_AT_START()
     {
-        var Spind = WinCard.Split('-');
-        int spn1 = int.Parse(Spind[0]);
-        int spn2 = int.Parse(Spind[1]);
-        int spn3 = int.Parse(Spind[2]);
+        var numberSet = WinCard.Split('-');
+        int spn1 = int.Parse(numberSet[0]);
+        int spn2 = int.Parse(numberSet[1]);
+        int spn3 = int.Parse(numberSet[2]);
 
         switch (spn1)
         {
@@ -804,10 +804,10 @@ public class DoubleChanceHendler : MonoBehaviour
         WinCard = data.GetField("win_card").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         REWARD_X = data.GetField("reward").ToString().Trim(Casino_Config.Inst.trim_char_arry);
 
-        var Spind = WinCard.Split('-');
-        int spn1 = int.Parse(Spind[0]);
-        int spn2 = int.Parse(Spind[1]);
-        int spn3 = int.Parse(Spind[2]);
+        var numberSet = WinCard.Split('-');
+        int spn1 = int.Parse(numberSet[0]);
+        int spn2 = int.Parse(numberSet[1]);
+        int spn3 = int.Parse(numberSet[2]);
 
         TxtSpined_Value.text = "";
         XANIM.SetActive(true);
@@ -1505,7 +1505,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple000.Count; j++)
         {
             var WinLostNos = Tripple000[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && float.Parse(BetAmount) != 0 && float.Parse(TxtTotalBalance.text) > 0 && float.Parse(TxtTotalBalance.text) >= float.Parse(BetAmount))
             {
@@ -1517,7 +1516,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple100.Count; j++)
         {
             var WinLostNos = Tripple100[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1529,7 +1527,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple200.Count; j++)
         {
             var WinLostNos = Tripple200[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1541,7 +1538,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple300.Count; j++)
         {
             var WinLostNos = Tripple300[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1553,7 +1549,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple400.Count; j++)
         {
             var WinLostNos = Tripple400[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1565,7 +1560,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple500.Count; j++)
         {
             var WinLostNos = Tripple500[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1577,7 +1571,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple600.Count; j++)
         {
             var WinLostNos = Tripple600[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1589,7 +1582,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple700.Count; j++)
         {
             var WinLostNos = Tripple700[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1601,7 +1593,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple800.Count; j++)
         {
             var WinLostNos = Tripple800[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1613,7 +1604,6 @@ public class DoubleChanceHendler : MonoBehaviour
         for (int j = 0; j < Tripple900.Count; j++)
         {
             var WinLostNos = Tripple900[j].Split('-');
-            var Track = WinLostNos[0];
             var BetAmount = WinLostNos[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
@@ -1770,16 +1760,16 @@ public class DoubleChanceHendler : MonoBehaviour
     private bool CHECK_AC()
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
-        bool acFlag = false;
+        bool autoOn = false;
         if (Toggle_AC.isOn)
         {
-            acFlag = true;
+            autoOn = true;
         }
         else
         {
-            acFlag = false;
+            autoOn = false;
         }
-        return acFlag;
+        return autoOn;
     }
 
     #region BTN_CLICK
@@ -1947,7 +1937,7 @@ public class DoubleChanceHendler : MonoBehaviour
 
     bool Check_doubleUp()
     {
-        bool DID_IT = false;
+        bool canDouble = false;
         float CurrentBetAmount = 0;
         #region CurrentBalace
         CurrentBetAmount += SingleBoxHenlder.Inst.Current_total_placed_bet() + DoubleBoxHendler.Inst.Current_total_placed_bet();
@@ -2045,10 +2035,10 @@ public class DoubleChanceHendler : MonoBehaviour
 
         if (float.Parse(TxtTotalBalance.text) >= CurrentBetAmount)
         {
-            DID_IT = true;
+            canDouble = true;
         }
         #endregion
-            return DID_IT;
+            return canDouble;
     }
     private void BTN_BET()
     {

@@ -15,7 +15,6 @@ public class NumberBox_Hendler : MonoBehaviour
     public GameObject BetBox;
     public bool Box_Clicked;
     public string My_Last_BetValue;
-    Vector3 MPOS;
     private void Awake()
     {
         Inst = this;
@@ -92,7 +91,7 @@ public class NumberBox_Hendler : MonoBehaviour
             {
                 if (float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) > 0 && float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) >= DoubleChanceHendler.Inst.Selected_Bet_Amount)
                 {
-                    Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + DoubleChanceHendler.Inst.Selected_Bet_Amount).ToString();
+                    Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + DoubleChanceHendler.Inst.Selected_Bet_Amount).ToString();
                     CHECK_And_Update_Tripple_List(this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "") + "-" + this.Txt_MyBet.text.Replace("\n", "").Replace("\r", ""));
                     this.transform.GetComponent<MouseHover_Hendler>().Win_Box_Details_Show(true);
                     if (this.BoxType != "Arrow" && this.BoxType != "SNOTOP")
@@ -132,9 +131,9 @@ public class NumberBox_Hendler : MonoBehaviour
         Debug.Log("RightClicked>>>>>>>>>>");
         if (BoxType.Equals("SNO"))
         {
-            if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text.ToString()) > DoubleChanceHendler.Inst.Selected_Bet_Amount && int.Parse(Txt_MyBet.text.ToString()) > 3)
+            if (Txt_MyBet.text != "" && int.Parse(Txt_MyBet.text) > DoubleChanceHendler.Inst.Selected_Bet_Amount && int.Parse(Txt_MyBet.text) > 3)
             {
-                Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - DoubleChanceHendler.Inst.Selected_Bet_Amount).ToString();
+                Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - DoubleChanceHendler.Inst.Selected_Bet_Amount).ToString();
                 CHECK_And_Update_Tripple_List(this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "") + "-" + this.Txt_MyBet.text.Replace("\n", "").Replace("\r", ""));
                 this.transform.GetComponent<MouseHover_Hendler>().Win_Box_Details_Show(true);
                 if (this.BoxType != "Arrow" && this.BoxType != "SNOTOP")
@@ -173,51 +172,51 @@ public class NumberBox_Hendler : MonoBehaviour
     /// <param name="no"></param>
     private void CHECK_And_Update_Tripple_List(string no)
     {
-        string[] ev = no.Split('-');
-        int Box_Name = int.Parse(ev[0]);
-        int Bet_Amount = int.Parse(ev[1]);
+        string[] parts = no.Split('-');
+        int Box_Number = int.Parse(parts[0]);
+        int Bet_Amount = int.Parse(parts[1]);
 
-        bool ISFound = false;
+        bool found = false;
 
         if (this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "").Length <= 1)
         {
-            ISFound = false;
+            found = false;
             for (int i = 0; i < DoubleChanceHendler.Inst.Single0To9.Count; i++)
             {
-                int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Single0To9[i].Split('-')[0]);
+                int listNumber = int.Parse(DoubleChanceHendler.Inst.Single0To9[i].Split('-')[0]);
 
-                if (Box_Name.Equals(CHK_LIST))
+                if (Box_Number.Equals(listNumber))
                 {
-                    ISFound = true;
+                    found = true;
                     DoubleChanceHendler.Inst.Single0To9[i] = no;
                 }
             }
-            if (!ISFound)
+            if (!found)
             {
                 DoubleChanceHendler.Inst.Single0To9.Add(no);
             }
         }
         else if (this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "").Length > 1 && this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "").Length <= 2)
         {
-            ISFound = false;
+            found = false;
             for (int i = 0; i < DoubleChanceHendler.Inst.Double00To99.Count; i++)
             {
-                int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Double00To99[i].Split('-')[0]);
+                int listNumber = int.Parse(DoubleChanceHendler.Inst.Double00To99[i].Split('-')[0]);
 
-                if (Box_Name.Equals(CHK_LIST))
+                if (Box_Number.Equals(listNumber))
                 {
-                    ISFound = true;
+                    found = true;
                     DoubleChanceHendler.Inst.Double00To99[i] = no;
                 }
             }
-            if (!ISFound)
+            if (!found)
             {
                 DoubleChanceHendler.Inst.Double00To99.Add(no);
             }
         }
         else if (this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "").Length >= 3)
         {
-            ISFound = false;
+            found = false;
             switch (DoubleChanceHendler.Inst.selected_Tripple_TopNo)
             {
                 /// TRIPPEL LOGIC ADD or EDIT IN ARRAY
@@ -226,11 +225,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple000.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple000[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple000[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple000[i] = no;
                         }
                     }
@@ -241,11 +240,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple100.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple100[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple100[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple100[i] = no;
                         }
                     }
@@ -256,11 +255,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple200.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple200[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple200[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple200[i] = no;
                         }
                     }
@@ -271,11 +270,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple300.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple300[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple300[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple300[i] = no;
                         }
                     }
@@ -289,11 +288,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple400.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple400[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple400[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple400[i] = no;
                         }
                     }
@@ -304,11 +303,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple500.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple500[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple500[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple500[i] = no;
                         }
                     }
@@ -319,11 +318,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple600.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple600[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple600[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple600[i] = no;
                         }
                     }
@@ -334,11 +333,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple700.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple700[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple700[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple700[i] = no;
                         }
                     }
@@ -349,11 +348,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple800.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple800[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple800[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple800[i] = no;
                         }
                     }
@@ -364,11 +363,11 @@ public class NumberBox_Hendler : MonoBehaviour
                     for (int i = 0; i < DoubleChanceHendler.Inst.Tripple900.Count; i++)
                     {
 
-                        int CHK_LIST = int.Parse(DoubleChanceHendler.Inst.Tripple900[i].Split('-')[0]);
+                        int listNumber = int.Parse(DoubleChanceHendler.Inst.Tripple900[i].Split('-')[0]);
 
-                        if (Box_Name.Equals(CHK_LIST))
+                        if (Box_Number.Equals(listNumber))
                         {
-                            ISFound = true;
+                            found = true;
                             DoubleChanceHendler.Inst.Tripple900[i] = no;
                         }
                     }
@@ -376,7 +375,7 @@ public class NumberBox_Hendler : MonoBehaviour
             }
             /// TRIPPEL LOGIC ADD or EDIT IN ARRAY
 
-            if (!ISFound)
+            if (!found)
             {
                 switch (DoubleChanceHendler.Inst.selected_Tripple_TopNo)
                 {
@@ -739,37 +738,36 @@ public class NumberBox_Hendler : MonoBehaviour
     }
     public bool SelectedORnot()
     {
-        bool showhowert = false;
+        bool selected = false;
         if (GetComponent<Image>().sprite.name.Equals("BgYellow1") || GetComponent<Image>().sprite.name.Equals("BgYellow2") || GetComponent<Image>().sprite.name.Equals("WinSelected"))
         {
-            showhowert = false;
+            selected = false;
         }
         else
         {
-            showhowert = true;
+            selected = true;
         }
-        return showhowert;
+        return selected;
     }
 
     // IM_Double_Click
     public void IM_Double()
     {
-        int Value2 = 0;
+        int CurrentBetvalue = 0;
         if (Txt_MyBet.text.Length > 0)
         {
-            Value2 = int.Parse(Txt_MyBet.text);
+            CurrentBetvalue = int.Parse(Txt_MyBet.text);
         }
-        if (Txt_MyBet.text.Length > 0 && float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) >= Value2)
+        if (Txt_MyBet.text.Length > 0 && float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) >= CurrentBetvalue)
         {
-            int Value1 = int.Parse(Txt_MyBet.text);
-            Debug.Log("C1 :" + Value1);
-            Debug.Log("C2 :" + Value2);
-            int sum = Value1 + Value2;
-            Debug.Log("SUM :" + sum);
-            Txt_MyBet.text = sum.ToString();
+            Debug.Log("C1 :" + CurrentBetvalue);
+            Debug.Log("C2 :" + CurrentBetvalue);
+            int SumValue = CurrentBetvalue + CurrentBetvalue;
+            Debug.Log("SUM :" + SumValue);
+            Txt_MyBet.text = SumValue.ToString();
             CHECK_And_Update_Tripple_List(this.TxtMyBox_Number.text.Replace("\n", "").Replace("\r", "") + "-" + this.Txt_MyBet.text.Replace("\n", "").Replace("\r", ""));
-            DoubleChanceHendler.Inst.TxtTotalBalance.text = (float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) - Value2).ToString("n2");
-            DoubleChanceHendler.Inst.TxtPlayChips.text = (int.Parse(DoubleChanceHendler.Inst.TxtPlayChips.text) + Value2).ToString();
+            DoubleChanceHendler.Inst.TxtTotalBalance.text = (float.Parse(DoubleChanceHendler.Inst.TxtTotalBalance.text) - CurrentBetvalue).ToString("n2");
+            DoubleChanceHendler.Inst.TxtPlayChips.text = (int.Parse(DoubleChanceHendler.Inst.TxtPlayChips.text) + CurrentBetvalue).ToString();
         }
     }
     /////////////////////////// TRIPPLE END ///////////////

@@ -25,19 +25,18 @@ public class Tripple_WinHistoryManager : MonoBehaviour
         PlayerPrefs.SetString("LastHistTRP_Data", listDATA.ToString());
         for (int i = 0; i < 6; i++)
         {
-            string[] LS = listDATA[i].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
-            string[] MAN_TEXT = LS[0].Split('-');
-            string fiRS = MAN_TEXT[0];
-            string secRS = MAN_TEXT[1];
-            string thirDRS = MAN_TEXT[2];
-            Tripple_Hist_Box[5 - i].text = LS[0].Replace("-","");
-            Double_Hist_Box[5 - i].text = secRS + thirDRS;
-            Single_Hist_Box[5 - i].text = thirDRS;
+            string[] fields = listDATA[i].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+            string[] digits = fields[0].Split('-');
+            string secondDigit = digits[1];
+            string thirdDigit = digits[2];
+            Tripple_Hist_Box[5 - i].text = fields[0].Replace("-","");
+            Double_Hist_Box[5 - i].text = secondDigit + thirdDigit;
+            Single_Hist_Box[5 - i].text = thirdDigit;
 
             if (GS.Inst.is_x_band)
             {
                 Triple_X_BOX[5 - i].transform.localScale = Vector3.one;
-                Triple_X_BOX[5 - i].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + LS[1]);
+                Triple_X_BOX[5 - i].transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + fields[1]);
             }
             else
             {
