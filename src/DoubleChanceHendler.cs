@@ -825,13 +825,13 @@ public class DoubleChanceHendler : MonoBehaviour
             X_Center.transform.GetChild(0).GetComponent<Image>().sprite = Resources.Load<Sprite>("XValues/" + REWARD_X);
         }
 
-        iTween.ScaleTo(GameObject.Find("TxtSpinValue").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", .5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("TxtSpinValue"), iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", .5f, "easetype", iTween.EaseType.easeOutExpo));
         SET_WIN_BOX_STAR();
     }
 
     public void ClOSE_SPINED_VALUE()
     {
-        iTween.ScaleTo(GameObject.Find("TxtSpinValue").gameObject, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", .5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("TxtSpinValue"), iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", .5f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
 

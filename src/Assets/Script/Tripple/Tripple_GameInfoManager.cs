@@ -323,7 +323,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
@@ -339,7 +339,7 @@ public class Tripple_GameInfoManager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Tripple_Soundmanagere.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject,0.3f);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"),0.3f);
     }
 
     #endregion

@@ -14,7 +14,7 @@ public class SpinDoubleChanse : MonoBehaviour
     public List<Text> SpinValueList;
     public string SPIN_COLOR;
 
-    int directionChoice;
+    int winDigit;
     void Start()
     {
         Inst = this;
@@ -22,62 +22,62 @@ public class SpinDoubleChanse : MonoBehaviour
     }
     public void SPIN_PRESS(int Index)
     {
-        directionChoice = Index;
+        winDigit = Index;
         AutomaticStartSpinner();
     }
 
     private int GetIndex()
     {
-        int I = 0;
+        int index = 0;
         if (SPIN_COLOR.Equals("Deep"))
         {
-            I = Get_Actual_SpinValue("Deep", directionChoice);
+            index = Get_Actual_SpinValue("Deep", winDigit);
         }
         if (SPIN_COLOR.Equals("Red"))
         {
-            I = Get_Actual_SpinValue("Red", directionChoice);
+            index = Get_Actual_SpinValue("Red", winDigit);
         }
         if (SPIN_COLOR.Equals("Green"))
         {
-            I = Get_Actual_SpinValue("Green", directionChoice);
+            index = Get_Actual_SpinValue("Green", winDigit);
         }
-        return I;
+        return index;
     }
 
     private float GetMAXANGLE()
     {
-        float f = 0f;
+        float maxAngle = 0f;
         if (SPIN_COLOR.Equals("Deep"))
         {
-            f = (360) * randomTime + ((itemNumber) * anglePerItem);
+            maxAngle = (360) * randomTime + ((itemNumber) * anglePerItem);
         }
         if (SPIN_COLOR.Equals("Red"))
         {
-            f = (360) * (-randomTime) + ((itemNumber) * anglePerItem);
+            maxAngle = (360) * (-randomTime) + ((itemNumber) * anglePerItem);
         }
         if (SPIN_COLOR.Equals("Green"))
         {
-            f = (360) * (randomTime) + ((itemNumber) * anglePerItem);
+            maxAngle = (360) * (randomTime) + ((itemNumber) * anglePerItem);
         }
-        return f;
+        return maxAngle;
     }
 
     private float GetTime()
     {
-        float f = 0f;
+        float time = 0f;
         if (SPIN_COLOR.Equals("Deep"))
         {
-            f = 17f;
+            time = 17f;
         }
         if (SPIN_COLOR.Equals("Red"))
         {
-            f = 22;
+            time = 22;
         }
         if (SPIN_COLOR.Equals("Green"))
         {
-            f = 26;
+            time = 26;
         }
-        return f;
+        return time;
     }
     public void AutomaticStartSpinner()
     {

@@ -174,7 +174,7 @@ public class UB_Manager : MonoBehaviour
         {
             JSONObject Data = new JSONObject();
             JSONObject JSN_Data = new JSONObject();
-            JSONObject Bat_data = new JSONObject();
+            JSONObject Bet_data = new JSONObject();
 
             JSONObject ALLIDS = new JSONObject();
             JSONObject ALLChipsAmount = new JSONObject();
@@ -185,18 +185,18 @@ public class UB_Manager : MonoBehaviour
             {
                 if (AllBox_LIST[i].Txt_MyBet.text != "")
                 {
-                    Bat_data.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
+                    Bet_data.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     ALLIDS.Add(i);
                     ALLChipsAmount.Add(AllBox_LIST[i].Txt_MyBet.text);
                 }
             }
 
-            if (Bat_data.ToString() != "null")
+            if (Bet_data.ToString() != "null")
             {
                 Data.AddField("en", "ANDAR_BAHAR_PLACE_BET");
                 Data.AddField("_id", GS.Inst._userData.Id);
-                JSN_Data.AddField("card_details", Bat_data);
+                JSN_Data.AddField("card_details", Bet_data);
                 Data.AddField("data", JSN_Data);
                 SocketHandler.Inst.SendData(Data);
 
@@ -233,7 +233,7 @@ public class UB_Manager : MonoBehaviour
     {
         PreeLoader.Inst.Stop_Loader();
         Take = false;
-        string GameSatatus = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+        string gameState = data.GetField("game_state").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         GameID = data.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         if (!Take && !PlayerPrefs.HasKey("lastWiningUB_Number"))
         {
@@ -263,7 +263,7 @@ public class UB_Manager : MonoBehaviour
         }
         Debug.Log("INFO 4 >>>>>>>>>>>>");
         Board_TEXT_DATA_SET();
-        switch (GameSatatus)
+        switch (gameState)
         {
             case "game_timer_start":
                 GameMainTimer = int.Parse(data.GetField("timer").ToString().Trim(Casino_Config.Inst.trim_char_arry));
@@ -293,9 +293,9 @@ public class UB_Manager : MonoBehaviour
                     {
                         Debug.Log("AB Card FOUNDS ::::::::");
                         Girl_Active.SetActive(true);
-                        string TempCard = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        string TempCard2 = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        UB_Girl_Start.Inst.AndarBaharCard_SET(TempCard, TempCard2);
+                        string andarCards = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string baharCards = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        UB_Girl_Start.Inst.AndarBaharCard_SET(andarCards, baharCards);
                     }
                 }
                 else
@@ -304,9 +304,9 @@ public class UB_Manager : MonoBehaviour
                     {
                         Debug.Log("AB Card FOUNDS ::::::::");
                         Girl_Active.SetActive(true);
-                        string TempCard = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        string TempCard2 = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-                        UB_Girl_Start.Inst.AndarBaharCard_SET(TempCard, TempCard2);
+                        string andarCards = data.GetField("win_info").GetField("under_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        string baharCards = data.GetField("win_info").GetField("bahar_cards").ToString().Trim(Casino_Config.Inst.trim_char_arry);
+                        UB_Girl_Start.Inst.AndarBaharCard_SET(andarCards, baharCards);
                     }
                 }
                 break;
@@ -438,12 +438,12 @@ public class UB_Manager : MonoBehaviour
 
     public void SHOW_SPINED_VALUE(string no)
     {
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
-        int Testno = int.Parse(X_Value);
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 1f, "y", 1f, "z", 1, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        int.Parse(X_Value);
     }
     public void ClOSE_SPINED_VALUE()
     {
-        iTween.ScaleTo(GameObject.Find("WinValueBox").gameObject, iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
+        iTween.ScaleTo(GameObject.Find("WinValueBox"), iTween.Hash("x", 0f, "y", 0f, "z", 0f, "time", 0.5f, "easetype", iTween.EaseType.easeOutExpo));
     }
 
     public void CLICK_DOUBLE()
@@ -463,7 +463,7 @@ public class UB_Manager : MonoBehaviour
     }
     private bool Check_doubleUp()
     {
-        bool IStrue = false;
+        bool canDouble = false;
         float Total_In_Box = 0;
         for (int i = 0; i < AllBox_LIST.Count; i++)
         {
@@ -474,9 +474,9 @@ public class UB_Manager : MonoBehaviour
         }
         if (float.Parse(TxtTotalBalance.text) >= Total_In_Box)
         {
-            IStrue = true;
+            canDouble = true;
         }
-        return IStrue;
+        return canDouble;
     }
 
     public void CLICK_CLEAR()
