@@ -13,7 +13,7 @@ public class Sorat_Manager : MonoBehaviour {
 
     public string X_Value;
     public float holdTime = 0.4f;
-    private bool held = true;
+    private bool leftReleased = true;
 
     public bool GameType_isBET; //false ==>BETTING ON   : true ==>BETTING OFF
     public bool CLICK_ACTION;
@@ -85,13 +85,13 @@ public class Sorat_Manager : MonoBehaviour {
     private void Update() {
         if (CLICK_ACTION) {
             if ((!Take) && (Sorat_GameInfo.Inst.transform.localScale.x <= 0f)) {
-                if (Input.GetMouseButtonDown(0) && held) {
+                if (Input.GetMouseButtonDown(0) && leftReleased) {
                     startTime = Time.time;
                     timer = startTime;
-                    held = false;
+                    leftReleased = false;
 
                     RaycastHit2D raycastHit2d =
-                        Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                        Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                     if (raycastHit2d.collider != null) {
                         Sorat_SoundManager.Inst.PlaySFX(0);
                         TxtWinChips.text = "0";
@@ -105,7 +105,7 @@ public class Sorat_Manager : MonoBehaviour {
                 if (Input.GetMouseButtonDown(1)) {
                     Box_Blank = true;
                     RaycastHit2D raycastHit2d =
-                        Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                        Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                     if (raycastHit2d.collider != null) {
                         Sorat_SoundManager.Inst.PlaySFX(0);
                         raycastHit2d.collider.gameObject.GetComponent<Sorat_0_To_9_NumberHendler>().On_Click_Right_Mouse();
@@ -125,11 +125,11 @@ public class Sorat_Manager : MonoBehaviour {
                     }
                 }
 
-                if (Input.GetKey(KeyCode.Mouse0) && (held == false)) {
+                if (Input.GetKey(KeyCode.Mouse0) && !leftReleased) {
                     timer += Time.deltaTime;
                     if (timer > startTime + holdTime) {
                         RaycastHit2D raycastHit2d =
-                          Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+                          Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
                         if (raycastHit2d.collider != null) {
                             Sorat_SoundManager.Inst.PlaySFX(0);
                             raycastHit2d.collider.gameObject.GetComponent<Sorat_0_To_9_NumberHendler>().ON_CLICK_LEFT_MOUSE_BUTTON();
@@ -140,7 +140,7 @@ public class Sorat_Manager : MonoBehaviour {
                     }
                 }
                 if (Input.GetMouseButtonUp(0)) {
-                    held = true;
+                    leftReleased = true;
                 }
             }
         }
@@ -166,7 +166,7 @@ public class Sorat_Manager : MonoBehaviour {
             JSONObject MyJSON_MAIN = new JSONObject();
 
             JSONObject MyJSON_DATA = new JSONObject();
-            JSONObject MyJSON_BEST_DATA = new JSONObject();
+            JSONObject MyJSON_BET_DATA = new JSONObject();
             JSONObject MyJSON_LastbetSelectedList = new JSONObject();
             JSONObject MyJSON_LastChipSelectedList = new JSONObject();
             Last_BETBOX_LIST.Clear();
@@ -176,7 +176,7 @@ public class Sorat_Manager : MonoBehaviour {
 
             for (int i = 0; i < AllBox_LIST.Count; i++) {
                 if (AllBox_LIST[i].Txt_MyBet.text != "") {
-                    MyJSON_BEST_DATA.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
+                    MyJSON_BET_DATA.AddField(AllBox_LIST[i].name, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
                     AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                     Last_BETBOX_LIST.Add(AllBox_LIST[i]);
 
@@ -186,11 +186,11 @@ public class Sorat_Manager : MonoBehaviour {
                 }
             }
 
-            if (MyJSON_BEST_DATA.ToString() != "null") {
+            if (MyJSON_BET_DATA.ToString() != "null") {
                 MyJSON_MAIN.AddField("en", "LUCKY_SORAT_PLACE_BET");
 
                 MyJSON_DATA.AddField("_id", GS.Inst._userData.Id);
-                MyJSON_DATA.AddField("card_details", MyJSON_BEST_DATA);
+                MyJSON_DATA.AddField("card_details", MyJSON_BET_DATA);
                 MyJSON_DATA.AddField("AC", CHECK_AC());
                 MyJSON_MAIN.AddField("data", MyJSON_DATA);
                 SocketHandler.Inst.SendData(MyJSON_MAIN);

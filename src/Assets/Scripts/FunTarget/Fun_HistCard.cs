@@ -21,12 +21,12 @@ public class Fun_HistCard : MonoBehaviour
 
     public void OPEN_X_IMAGE(Sprite sprite_IMG)
     {
-        this.transform.GetChild(1).transform.localScale = Vector3.one;
+        this.transform.GetChild(1).localScale = Vector3.one;
         MyXImage.sprite = sprite_IMG;
     }
 
     public void HIDE_X_IMAGE()
     {
-        this.transform.GetChild(1).transform.localScale = Vector3.zero;
+        this.transform.GetChild(1).localScale = Vector3.zero;
     }
 }

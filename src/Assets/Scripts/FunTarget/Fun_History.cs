@@ -25,16 +25,16 @@ public class Fun_History : MonoBehaviour
         for (int i = data.GetField("last_win_cards").Count; i > 0; i--)
         {          
             DataCard = data.GetField("last_win_cards")[i - 1].ToString().Trim(Casino_Config.Inst.trim_char_arry);
-            string[] temp_Data = DataCard.Split('|');
-            string tempHistNumber = temp_Data[0];
+            string[] fields = DataCard.Split('|');
+            string histNumber = fields[0];
 
-            string tempHistNumberxVal = temp_Data[1];
-            WIn_History_List[i-1].GetComponent<Fun_HistCard>().TxtCard_No.text = tempHistNumber;
+            string xValue = fields[1];
+            WIn_History_List[i-1].GetComponent<Fun_HistCard>().TxtCard_No.text = histNumber;
 
             if (GS.Inst.is_x_band)
             {      
                 WIn_History_List[i-1].GetComponent<Fun_HistCard>().OPEN_X_IMAGE(
-                    Resources.Load<Sprite>("XValues/" + tempHistNumberxVal)
+                    Resources.Load<Sprite>("XValues/" + xValue)
                     );
             }
             else

@@ -237,12 +237,12 @@ public abstract class Wheel_GameInfo : MonoBehaviour
 
     public void OPEN_FULL_DETAILS()
     {
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
     }
 
     public void CLOSE_DETAILS_POP()
     {
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"), 0.3f);
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)

@@ -73,7 +73,7 @@ public abstract class Wheel_Manager : MonoBehaviour
         {
             if (!Input.GetMouseButtonDown(button))
                 continue;
-            RaycastHit2D hit = Physics2D.Raycast((Vector2)Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
+            RaycastHit2D hit = Physics2D.Raycast(Camera.main.ScreenToWorldPoint(Input.mousePosition), Vector2.zero);
             if (hit.collider == null)
                 continue;
             PlaySFX(0);

@@ -325,7 +325,7 @@ public class Sorat_GameInfo : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         Sorat_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
     }
 
     public void SET_DetailsPAGE(string ticketid, string gameid, string totplayed, string result, string mainWon, JSONObject Data)
@@ -342,6 +342,6 @@ public class Sorat_GameInfo : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         Sorat_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"), 0.3f);
     }
 }

@@ -23,17 +23,17 @@ public class Sorat_History : MonoBehaviour
         for (int j = data.GetField("last_win_cards").Count; j > 0; j--)
         {
             DataCard = data.GetField("last_win_cards")[j - 1].ToString().Trim(Casino_Config.Inst.trim_char_arry);
-            string[] FieldListSave = DataCard.Split('|');//Finding  //FieldListSave[0]-CardName  //FieldListSave[2]-DateTime
-            string TicName = FieldListSave[0];
-            string Hstory_XValues = FieldListSave[1];
-            string TiCardTime = FieldListSave[2];
-            WIn_History_List[j-1].GetComponent<Sorat_HistCard>().MyCard_Image.sprite = Resources.Load<Sprite>("Sorat/" + TicName);
-            WIn_History_List[j-1].GetComponent<Sorat_HistCard>().MyCardName = TicName;
+            string[] fields = DataCard.Split('|');//fields[0]-CardName  //fields[1]-XValue  //fields[2]-DateTime
+            string cardName = fields[0];
+            string xValue = fields[1];
+            string cardTime = fields[2];
+            WIn_History_List[j-1].GetComponent<Sorat_HistCard>().MyCard_Image.sprite = Resources.Load<Sprite>("Sorat/" + cardName);
+            WIn_History_List[j-1].GetComponent<Sorat_HistCard>().MyCardName = cardName;
 
-            WIn_History_List[j - 1].GetComponent<Sorat_HistCard>().Txt_Hist_Time.text = TiCardTime;
-            if (GS.Inst.is_x_band == true)
+            WIn_History_List[j - 1].GetComponent<Sorat_HistCard>().Txt_Hist_Time.text = cardTime;
+            if (GS.Inst.is_x_band)
             {
-                WIn_History_List[j - 1].GetComponent<Sorat_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + Hstory_XValues));
+                WIn_History_List[j - 1].GetComponent<Sorat_HistCard>().OPEN_X_IMAGE(Resources.Load<Sprite>("XValues/" + xValue));
             }
             else
             {

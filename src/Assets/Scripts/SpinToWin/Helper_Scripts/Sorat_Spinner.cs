@@ -15,13 +15,13 @@ public class Sorat_Spinner : MonoBehaviour
     {
         Inst = this;
         spinning = false;
-        sbRun = 0;
+        laps = 0;
     }
 
-    int sbRun;
+    int laps;
     public void Start_Spin(string winBox)
     {
-        sbRun = 0;
+        laps = 0;
         StartCoroutine(SpinAnim(winBox));
     }
     IEnumerator SpinAnim(string winNo)
@@ -29,7 +29,7 @@ public class Sorat_Spinner : MonoBehaviour
         string MyWinNo = winNo+"WinAnim";
         do
         {
-            sbRun++;
+            laps++;
 
             for (int i = 0; i < Sorat_List.Count; i++)
             {
@@ -39,7 +39,7 @@ public class Sorat_Spinner : MonoBehaviour
                 Sorat_List[i].transform.localScale = Vector3.zero;
 
             }
-        } while (sbRun <= 1);
+        } while (laps <= 1);
 
         for (int i = 0; i < Sorat_List.Count; i++)
         {
