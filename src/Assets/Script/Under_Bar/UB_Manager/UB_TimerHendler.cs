@@ -81,14 +81,14 @@ public class UB_TimerHendler : MonoBehaviour
         }
         else
         {
-            TXT_Timer_Counter.text = (0).ToString();
+            TXT_Timer_Counter.text = "0";
             CancelInvoke("Time_Count");
         }
     }
     public void reset_turn_timer()
     {
         CancelInvoke("Time_Count");
-        TXT_Timer_Counter.text = (0).ToString();
+        TXT_Timer_Counter.text = "0";
         Timer_flag = false;
         check = false;
         Current_Ammount = 0;
