@@ -510,9 +510,9 @@ public class DoubleChanceHendler : MonoBehaviour
             {
                 for (int i = 0; i < Single0To9.Count; i++)
                 {
-                    var WinLostNos = Single0To9[i].Split('-');
-                    var Number = WinLostNos[0];
-                    var BetAmount = WinLostNos[1];
+                    var NumberBet = Single0To9[i].Split('-');
+                    var Number = NumberBet[0];
+                    var BetAmount = NumberBet[1];
 
                     if (SingleBoxHenlder.Inst._SingleBoxList[s].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(Number))
                     {
@@ -533,9 +533,9 @@ public class DoubleChanceHendler : MonoBehaviour
 
                 for (int i = 0; i < Double00To99.Count; i++)
                 {
-                    var WinLostNos = Double00To99[i].Split('-');
-                    var Number = WinLostNos[0];
-                    var BetAmount = WinLostNos[1];
+                    var NumberBet = Double00To99[i].Split('-');
+                    var Number = NumberBet[0];
+                    var BetAmount = NumberBet[1];
 
                     if (DoubleBoxHendler.Inst._DoubleBoxList[s].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(Number))
                     {
@@ -1284,9 +1284,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple000.Count; j++)
                         {
-                            var WinLostNos = Tripple000[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple000[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1306,9 +1306,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple100.Count; j++)
                         {
-                            var WinLostNos = Tripple100[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple100[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1328,9 +1328,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple200.Count; j++)
                         {
-                            var WinLostNos = Tripple200[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple200[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1350,9 +1350,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple300.Count; j++)
                         {
-                            var WinLostNos = Tripple300[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple300[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1372,9 +1372,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple400.Count; j++)
                         {
-                            var WinLostNos = Tripple400[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple400[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1394,9 +1394,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple500.Count; j++)
                         {
-                            var WinLostNos = Tripple500[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple500[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1416,9 +1416,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple600.Count; j++)
                         {
-                            var WinLostNos = Tripple600[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple600[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1438,9 +1438,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple700.Count; j++)
                         {
-                            var WinLostNos = Tripple700[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple700[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1460,9 +1460,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple800.Count; j++)
                         {
-                            var WinLostNos = Tripple800[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple800[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1482,9 +1482,9 @@ public class DoubleChanceHendler : MonoBehaviour
                     {
                         for (int j = 0; j < Tripple900.Count; j++)
                         {
-                            var WinLostNos = Tripple900[j].Split('-');
-                            var Number = WinLostNos[0];
-                            var BetAmount = WinLostNos[1];
+                            var NumberBet = Tripple900[j].Split('-');
+                            var Number = NumberBet[0];
+                            var BetAmount = NumberBet[1];
 
                             if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                             {
@@ -1504,8 +1504,8 @@ public class DoubleChanceHendler : MonoBehaviour
     {
         for (int j = 0; j < Tripple000.Count; j++)
         {
-            var WinLostNos = Tripple000[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple000[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && float.Parse(BetAmount) != 0 && float.Parse(TxtTotalBalance.text) > 0 && float.Parse(TxtTotalBalance.text) >= float.Parse(BetAmount))
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1515,8 +1515,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple100.Count; j++)
         {
-            var WinLostNos = Tripple100[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple100[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1526,8 +1526,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple200.Count; j++)
         {
-            var WinLostNos = Tripple200[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple200[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1537,8 +1537,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple300.Count; j++)
         {
-            var WinLostNos = Tripple300[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple300[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1548,8 +1548,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple400.Count; j++)
         {
-            var WinLostNos = Tripple400[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple400[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1559,8 +1559,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple500.Count; j++)
         {
-            var WinLostNos = Tripple500[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple500[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1570,8 +1570,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple600.Count; j++)
         {
-            var WinLostNos = Tripple600[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple600[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1581,8 +1581,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple700.Count; j++)
         {
-            var WinLostNos = Tripple700[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple700[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1592,8 +1592,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple800.Count; j++)
         {
-            var WinLostNos = Tripple800[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple800[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1603,8 +1603,8 @@ public class DoubleChanceHendler : MonoBehaviour
         }
         for (int j = 0; j < Tripple900.Count; j++)
         {
-            var WinLostNos = Tripple900[j].Split('-');
-            var BetAmount = WinLostNos[1];
+            var NumberBet = Tripple900[j].Split('-');
+            var BetAmount = NumberBet[1];
             if (BetAmount != "" && int.Parse(BetAmount) != 0)
             {
                 TxtPlayChips.text = (int.Parse(TxtPlayChips.text) + int.Parse(BetAmount)).ToString();
@@ -1622,9 +1622,9 @@ public class DoubleChanceHendler : MonoBehaviour
             {
                 for (int j = 0; j < Tripple000.Count; j++)
                 {
-                    var WinLostNos = Tripple000[j].Split('-');
-                    var Number = WinLostNos[0];
-                    var BetAmount = WinLostNos[1];
+                    var NumberBet = Tripple000[j].Split('-');
+                    var Number = NumberBet[0];
+                    var BetAmount = NumberBet[1];
 
                     if (AllBox_LIST[i].TxtMyBox_Number.text.Equals(Number))
                     {
@@ -1790,9 +1790,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple000.Count; i++)
                     {
-                        var WinLostNos = Tripple000[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple000[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1804,9 +1804,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple100.Count; i++)
                     {
-                        var WinLostNos = Tripple100[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple100[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1818,9 +1818,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple200.Count; i++)
                     {
-                        var WinLostNos = Tripple200[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple200[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1832,9 +1832,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple300.Count; i++)
                     {
-                        var WinLostNos = Tripple300[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple300[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1846,9 +1846,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple400.Count; i++)
                     {
-                        var WinLostNos = Tripple400[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple400[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1860,9 +1860,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple500.Count; i++)
                     {
-                        var WinLostNos = Tripple500[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple500[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1874,9 +1874,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple600.Count; i++)
                     {
-                        var WinLostNos = Tripple600[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple600[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1888,9 +1888,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple700.Count; i++)
                     {
-                        var WinLostNos = Tripple700[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple700[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1902,9 +1902,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple800.Count; i++)
                     {
-                        var WinLostNos = Tripple800[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple800[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1916,9 +1916,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < Tripple900.Count; i++)
                     {
-                        var WinLostNos = Tripple900[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = int.Parse(WinLostNos[1]);
+                        var NumberBet = Tripple900[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = int.Parse(NumberBet[1]);
                         var NEw_BetAmount = BetAmount + BetAmount;
 
 
@@ -1946,8 +1946,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple000.Count; i++)
             {
-                var WinLostNos = Tripple000[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple000[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -1955,8 +1955,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple100.Count; i++)
             {
-                var WinLostNos = Tripple100[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple100[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -1964,8 +1964,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple200.Count; i++)
             {
-                var WinLostNos = Tripple200[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple200[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -1973,8 +1973,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple300.Count; i++)
             {
-                var WinLostNos = Tripple300[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple300[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -1982,8 +1982,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple400.Count; i++)
             {
-                var WinLostNos = Tripple400[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple400[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -1991,8 +1991,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple500.Count; i++)
             {
-                var WinLostNos = Tripple500[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple500[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -2000,8 +2000,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple600.Count; i++)
             {
-                var WinLostNos = Tripple600[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple600[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -2009,8 +2009,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple700.Count; i++)
             {
-                var WinLostNos = Tripple700[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple700[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -2018,8 +2018,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple800.Count; i++)
             {
-                var WinLostNos = Tripple800[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple800[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -2027,8 +2027,8 @@ public class DoubleChanceHendler : MonoBehaviour
         {
             for (int i = 0; i < Tripple900.Count; i++)
             {
-                var WinLostNos = Tripple900[i].Split('-');
-                CurrentBetAmount += float.Parse(WinLostNos[1]);
+                var NumberBet = Tripple900[i].Split('-');
+                CurrentBetAmount += float.Parse(NumberBet[1]);
             }
         }
 
@@ -2111,9 +2111,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < LAST_BET_Single0To9.Count; i++)
                     {
-                        var WinLostNos = LAST_BET_Single0To9[i].Split('-');
-                        var Number = WinLostNos[0];
-                        float BetAmount = float.Parse(WinLostNos[1]);
+                        var NumberBet = LAST_BET_Single0To9[i].Split('-');
+                        var Number = NumberBet[0];
+                        float BetAmount = float.Parse(NumberBet[1]);
 
                         if (SingleBoxHenlder.Inst._SingleBoxList[s].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(Number) && float.Parse(TxtTotalBalance.text) > 0 && float.Parse(TxtTotalBalance.text) >= BetAmount)
                         {
@@ -2134,9 +2134,9 @@ public class DoubleChanceHendler : MonoBehaviour
                 {
                     for (int i = 0; i < LAST_BET_Double00To99.Count; i++)
                     {
-                        var WinLostNos = LAST_BET_Double00To99[i].Split('-');
-                        var Number = WinLostNos[0];
-                        var BetAmount = WinLostNos[1];
+                        var NumberBet = LAST_BET_Double00To99[i].Split('-');
+                        var Number = NumberBet[0];
+                        var BetAmount = NumberBet[1];
 
                         if (DoubleBoxHendler.Inst._DoubleBoxList[s].GetComponent<NumberBox_Hendler>().TxtMyBox_Number.text.Equals(Number) && float.Parse(TxtTotalBalance.text) > 0 && float.Parse(TxtTotalBalance.text) >= float.Parse(BetAmount))
                         {

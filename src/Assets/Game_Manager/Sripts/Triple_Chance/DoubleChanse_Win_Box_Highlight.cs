@@ -17,21 +17,21 @@ public class DoubleChanse_Win_Box_Highlight : MonoBehaviour
     }
 
 
-    public void SET_BOX_DATA(int Box_Type, string _No, string _bet)
+    public void SET_BOX_DATA(int Box_Count, string number, string bet)
     {
-        Txt_No.text = _No.Replace("\n","");
-        Txt_Play.text = _bet;
+        Txt_No.text = number.Replace("\n","");
+        Txt_Play.text = bet;
 
-        switch (Box_Type)
+        switch (Box_Count)
         {
             case 1:
-                Txt_Win.text = (int.Parse(_bet) * 9).ToString();
+                Txt_Win.text = (int.Parse(bet) * 9).ToString();
                 break;
             case 2:
-                Txt_Win.text = (int.Parse(_bet) * 90).ToString();
+                Txt_Win.text = (int.Parse(bet) * 90).ToString();
                 break;
             case 3:
-                Txt_Win.text = (int.Parse(_bet) * 900).ToString();
+                Txt_Win.text = (int.Parse(bet) * 900).ToString();
                 break;
         }
 
