@@ -106,13 +106,13 @@ public class Sorat_GameInfo : MonoBehaviour
         {
             for (int j = 0; j < data.GetField("game_lists").Count; j++)
             {
-                GameObject Game_Hist_;
-                Game_Hist_ = (GameObject)Object.Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
-                JunkList.Add(Game_Hist_);
-                Game_Hist_.GetComponent<Sorat_PFB_Hist>().SET_DATA(data.GetField("game_lists")[j]);
+                GameObject row;
+                row = Instantiate(PFB_GAME_HIST, GameObject.Find("Game_InfoContent").transform);
+                JunkList.Add(row);
+                row.GetComponent<Sorat_PFB_Hist>().SET_DATA(data.GetField("game_lists")[j]);
                 if(j.Equals(0))
                 {
-                    Game_Hist_.GetComponent<Sorat_PFB_Hist>().ON_ROW_Click();
+                    row.GetComponent<Sorat_PFB_Hist>().ON_ROW_Click();
                 }
             }
         }
@@ -120,10 +120,10 @@ public class Sorat_GameInfo : MonoBehaviour
         {
             for (int j = 0; j < data.GetField("game_lists").Count; j++)
             {
-                GameObject Game_Hist_;
-                Game_Hist_ = (GameObject)Object.Instantiate(PFB_GAME_RESULT, GameObject.Find("Game_InfoContent").transform);
-                JunkList.Add(Game_Hist_);
-                Game_Hist_.GetComponent<Sorat_History_Result>().SET_DATA(data.GetField("game_lists")[j]);
+                GameObject row;
+                row = Instantiate(PFB_GAME_RESULT, GameObject.Find("Game_InfoContent").transform);
+                JunkList.Add(row);
+                row.GetComponent<Sorat_History_Result>().SET_DATA(data.GetField("game_lists")[j]);
             }
         }
         Scroll_START();
@@ -137,10 +137,10 @@ public class Sorat_GameInfo : MonoBehaviour
         for (int j = 0; j < data.GetField("game_lists").Count; j++)
         {
 
-            GameObject Game_Report_;
-            Game_Report_ = (GameObject)Object.Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
-            JunkList.Add(Game_Report_);
-            Game_Report_.GetComponent<Sorat_PFB_Report>().SET_DATA(data.GetField("game_lists")[j]);
+            GameObject row;
+            row = Instantiate(PFB_GAME_REPORT, GameObject.Find("Game_InfoContent").transform);
+            JunkList.Add(row);
+            row.GetComponent<Sorat_PFB_Report>().SET_DATA(data.GetField("game_lists")[j]);
             if (j.Equals(0))
             {
                 RePrint_ReportData = data.GetField("game_lists")[j];
